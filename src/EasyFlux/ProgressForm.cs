@@ -1,0 +1,107 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace EasyFlux
+{
+    public partial class ProgressForm : Form
+    {
+        private ECController ecController;
+
+        /// <summary>
+        /// These ids must match the values that InputFiles raises; obs_progressChanged is 5 there
+        /// as well.
+        /// </summary>
+        private const int obs_fileConversionStatus = 4;
+        private const int obs_progressChanged = 5;
+
+        public event EventHandler<EventArgs> filePreparationFinished;
+
+        public Boolean workDone = false;
+
+        public ProgressForm(ECController ecc)
+        {
+            InitializeComponent();
+            ecController = ecc;
+            ecController.inputFiles.obsNotify += observerNotify;
+        }
+
+        /// <summary>
+        /// This runs on the worker thread. ReportProgress hands the value to the UI thread through
+        /// ProgressChanged.
+        /// </summary>
+        private void observerNotify(object sender, aEventArgs e)
+        {
+            int msgId = e.obsMessage;
+            switch (msgId)
+            {
+                case ProgressForm.obs_fileConversionStatus:
+                    break;
+                case ProgressForm.obs_progressChanged:
+                    // The value is cast straight to int; a value outside 0 to 100 would make
+                    // ProgressBar.Value throw.
+                    backgroundWorker.ReportProgress((int)ecController.inputFiles.progressPercent);
+                    break;
+
+            }
+        }
+
+        public void exportFiles()
+        {
+            ecController.messageLog.LogMessageToFile("progressForm.exportFiles");
+            backgroundWorker.RunWorkerAsync();
+        }
+
+        private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            workDone = false;
+            ecController.messageLog.LogMessageToFile("backgroundWorker_DoWork");
+            // Runs on the BackgroundWorker thread, so ExportFiles must not touch any controls.
+            ecController.ExportFiles(ecController.projectFile.data_path);
+        }
+
+        private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            progressBar1.Value = e.ProgressPercentage;
+            progressStatusTextBox.Text = e.ProgressPercentage.ToString() + "% Completed";
+        }
+
+        private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            workDone = true;
+            // notify main program to continue
+            progressBar1.Value = 100;
+            progressStatusTextBox.Text = "Finished";
+            closeButton.Text = "Close";
+            // After a Cancel click, CancellationPending is already set, so filePreparationFinished
+            // is not raised a second time here.
+            if (!backgroundWorker.CancellationPending)
+            {
+                backgroundWorker.CancelAsync();
+                if (this.filePreparationFinished != null)
+                    filePreparationFinished(this, new EventArgs());
+            }
+            this.Close();
+        }
+
+
+        private void closeButton_Click(object sender, EventArgs e)
+        {
+            // Clicking Cancel raises filePreparationFinished straight away, but the export itself
+            // keeps running, since DoWork never checks for cancellation.
+            if (!backgroundWorker.CancellationPending)
+            {
+                backgroundWorker.CancelAsync();
+                if (this.filePreparationFinished != null)
+                    filePreparationFinished(this, new EventArgs());
+
+            }
+
+            // While the work is still running, the form stays open, and RunWorkerCompleted closes
+            // it later.
+            if (workDone)
+                this.Close();
+        }
+
+    }
+}
