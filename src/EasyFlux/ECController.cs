@@ -132,7 +132,7 @@ namespace EasyFlux
         {
             // CodeBase is a file URI, so it passes through Uri to get a local path; the engine
             // executables are expected next to the assembly.
-            WorkingDirectory = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase)).LocalPath;
+            WorkingDirectory = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             ENGINE_1_BIN = "eddypro_rp.exe";
             ENGINE_2_BIN = "eddypro_fcc.exe";
             PAUSEP_BIN = "pausep.exe";
@@ -644,7 +644,7 @@ namespace EasyFlux
                 {
                     System.IO.DirectoryInfo downloadedMessageInfo = new DirectoryInfo(projectFile.out_path);
 
-                    foreach (FileInfo file in downloadedMessageInfo.GetFiles())
+                    foreach (System.IO.FileInfo file in downloadedMessageInfo.GetFiles())
                     {
                         try
                         {

@@ -9,11 +9,372 @@ using System.Globalization;
 using System.Xml.Serialization;
 using System.IO.Compression;
 using System.Xml.Linq;
+using System.Drawing;
+using ZENLELIX.Tools;
 
 namespace EasyFlux
 {
     public partial class Form1 : ZENLELIX.Forms.ZenlelixMainForm
     {
+        // Observer-notification messages from ECController
+        private const int obs_iniChanged        =   1;
+        private const int obs_projectChanged    =   2;
+        private const int obs_dataReceived      =   3;
+        private const int obs_processingComplete=   4;
+        private const int obs_projectLoaded     =   5;
+        private const int obs_promptForMetadata =   6;
+
+        /// <summary>
+        /// Messages Form1 sends to its own observerNotify; the values stay clear of the obs_ ids.
+        /// </summary>
+        enum Events { returnToForm1 = 100 }
+
+        private ECController ecController;
+        private RecentProjectList recentProjectList;
+        private Pages currentPage;
+        private bool backSetting = false;
+        private bool tabsFilled = false;
+        private StreamWriter logfile = null;
+        private string logfilename = "";
+        private ProgressForm progressForm;
+        private bool explicitlyLoadedFile = false;
+        private string HelpLibDir;
+        private string FluxLibDir;
+        private AppInfo MyAppInfo;
+        private string appSettingsFilename;
+        private AboutBox aboutBoxDialog;
+
+        public Form1()
+        {
+            InitializeComponent();
+            MyAppInfo = new AppInfo();
+            appSettingsFilename = MyAppInfo.WorkDir + "settings.xml";
+            recentProjectList = new RecentProjectList(MyAppInfo.WorkDir + "recent_projects.ini");
+            FluxLibDir = VCL.IncludeTrailingPathDelimiter(Path.GetDirectoryName(Application.ExecutablePath));
+            HelpLibDir = FluxLibDir + "HTML5";
+
+            ecController = new ECController();
+            ecController.newProject();
+            ecController.newIni();
+            ecController.obsNotify += observerNotify;
+            aboutBoxDialog = new AboutBox();
+
+            currentPage = Pages.projectPage;
+            projectToScreen();
+            displayRecentProjects();
+            updateButtons();
+            updateQuickMenuColors();
+        }
+
+        private void observerNotify(object sender, aEventArgs e)
+        {
+            switch (e.obsMessage)
+            {
+                case obs_iniChanged:
+                case obs_projectChanged:
+                case obs_projectLoaded:
+                    projectToScreen();
+                    break;
+                case obs_dataReceived:
+                    // Engine output arrives on its reader threads; Invoke hands it to the UI thread.
+                    consoleTextBox.Invoke(new addConsoleTextCallback(addConsoleText), e.data);
+                    break;
+                case obs_processingComplete:
+                    Invoke(new MethodInvoker(processingComplete));
+                    break;
+                case obs_promptForMetadata:
+                    openFileDialog1.Filter = "Metadata files (*.metadata)|*.metadata|All files (*.*)|*.*";
+                    openFileDialog1.FileName = "";
+                    if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                        ecController.projectFile.proj_file = openFileDialog1.FileName;
+                    break;
+                case (int)Events.returnToForm1:
+                    nextButton.Enabled = ecController.inputFiles.fileNames.Count > 0;
+                    updateButtons();
+                    break;
+            }
+        }
+
+        private void addConsoleText(String text)
+        {
+            consoleTextBox.AppendText(text + "\n");
+            if (logfile != null)
+                logfile.WriteLine(text);
+        }
+
+        /// <summary>
+        /// The engines have finished: the controls are unlocked as Stop leaves them and the output
+        /// files are shown.
+        /// </summary>
+        private void processingComplete()
+        {
+            projectButton.Enabled = true;
+            backButton.Enabled = true;
+            nextButton.Enabled = true;
+            fileToolStripMenuItem.Enabled = true;
+            helpToolStripMenuItem.Enabled = true;
+            processButton.Enabled = true;
+            stopButton.Enabled = false;
+            pauseButton.Enabled = false;
+            inputsButton.Enabled = nextButton.Enabled;
+            updateButtons();
+            consoleTextBox.UseWaitCursor = false;
+            if (logfile != null)
+                logfile.Flush();
+            displayOutputFiles();
+            outputFilesPageButton_Click(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Shows the site and processing options of the project and its metadata.
+        /// </summary>
+        private void projectToScreen()
+        {
+            backSetting = true;
+            FileMetadata metadata = ecController.epINIFile;
+            EPProjectFile project = ecController.projectFile;
+
+            altitudeTextBox.Text = metadata.Altitude.ToString();
+            canopyHeightTextBox.Text = metadata.canopy_height.ToString();
+            displacementHeightTextBox.Text = metadata.displacement_height.ToString();
+            roughnessLengthTextBox.Text = metadata.roughness_length.ToString();
+            measurementHeightTextBox.Text = metadata.instruments[0].height.ToString();
+            sonicOrientationTextBox.Text = metadata.instruments[0].north_offset.ToString();
+            // useIrgason puts a northward separation of 0.01; any other value is the EC150 layout.
+            radioButton1.Checked = metadata.instruments[1].northward_separation != 0.01;
+            radioButton2.Checked = !radioButton1.Checked;
+            sonicDiagnosticsCheckBox1.Checked = ecController.doSonicDiag;
+            irgaDiagnosticsCheckBox.Checked = ecController.doIRGADiag;
+
+            despikeCheckBox.Checked = project.filter_sr == 1;
+            spikeCountTextBox.Text = project.sr_num_spk.ToString();
+            spikeLimitTextBox.Text = project.sr_lim_u.ToString();
+            spikeLimitHfTextBox.Text = project.sr_lim_hf.ToString();
+            rotationComboBox.SelectedIndex = project.rot_meth;
+            timeLagComboBox.SelectedIndex = project.tlag_meth;
+            RadioButton[] hfRadioButtons = { hfRadioButton1, hfRadioButton2, hfRadioButton3, hfRadioButton4, hfRadioButton5 };
+            for (int i = 0; i < hfRadioButtons.Length; i++)
+                hfRadioButtons[i].Checked = project.hf_meth == i + 1;
+            spatialSeparationCheckBox.Checked = project.horst_lens == 2;
+            wplCheckBox.Checked = project.wpl_meth == 1;
+            averagingLengthTextBox.Text = project.avrg_len.ToString();
+            maxLackTextBox.Text = project.max_lack.ToString();
+            binnedSpectraCheckBox.Checked = project.out_bin_sp == 1;
+            binnedOgivesCheckBox.Checked = project.out_bin_og == 1;
+            backSetting = false;
+        }
+
+        /// <summary>
+        /// Writes the site and processing options back into the project and its metadata.
+        /// </summary>
+        private void screenToProject()
+        {
+            FileMetadata metadata = ecController.epINIFile;
+            EPProjectFile project = ecController.projectFile;
+
+            int.TryParse(altitudeTextBox.Text, out metadata.Altitude);
+            double.TryParse(canopyHeightTextBox.Text, out metadata.canopy_height);
+            double.TryParse(displacementHeightTextBox.Text, out metadata.displacement_height);
+            double.TryParse(roughnessLengthTextBox.Text, out metadata.roughness_length);
+            double.TryParse(measurementHeightTextBox.Text, out metadata.instruments[0].height);
+            double.TryParse(sonicOrientationTextBox.Text, out metadata.instruments[0].north_offset);
+            ecController.setDoSonicDiag(sonicDiagnosticsCheckBox1.Checked);
+            ecController.setDoIRGADiag(irgaDiagnosticsCheckBox.Checked);
+
+            project.filter_sr = despikeCheckBox.Checked ? 1 : 0;
+            int.TryParse(spikeCountTextBox.Text, out project.sr_num_spk);
+            double.TryParse(spikeLimitTextBox.Text, out project.sr_lim_u);
+            double.TryParse(spikeLimitHfTextBox.Text, out project.sr_lim_hf);
+            project.rot_meth = rotationComboBox.SelectedIndex;
+            project.tlag_meth = timeLagComboBox.SelectedIndex;
+            RadioButton[] hfRadioButtons = { hfRadioButton1, hfRadioButton2, hfRadioButton3, hfRadioButton4, hfRadioButton5 };
+            for (int i = 0; i < hfRadioButtons.Length; i++)
+                if (hfRadioButtons[i].Checked)
+                    project.hf_meth = i + 1;
+            project.horst_lens = spatialSeparationCheckBox.Checked ? 2 : 0;
+            project.wpl_meth = wplCheckBox.Checked ? 1 : 0;
+            int.TryParse(averagingLengthTextBox.Text, out project.avrg_len);
+            int.TryParse(maxLackTextBox.Text, out project.max_lack);
+            project.out_bin_sp = binnedSpectraCheckBox.Checked ? 1 : 0;
+            project.out_bin_og = binnedOgivesCheckBox.Checked ? 1 : 0;
+            // The data files are named with the metadata id and looked up with the project id.
+            metadata.id = project.project_id;
+        }
+
+        private void buildAndRun()
+        {
+            buildProjectButton_Click_1(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Asks for a processing file and loads it with its project folder; returns whether a file
+        /// was opened.
+        /// </summary>
+        private bool browseToOpenFile()
+        {
+            openFileDialog1.Filter = "Processing files (*.easyflux;*.eddypro)|*.easyflux;*.eddypro|All files (*.*)|*.*";
+            openFileDialog1.FileName = "";
+            if (openFileDialog1.ShowDialog() != DialogResult.OK)
+                return false;
+
+            string fileName = openFileDialog1.FileName;
+            explicitlyLoadedFile = true;
+            string projectPath = LoadProject(this, Path.GetDirectoryName(fileName));
+            explicitlyLoadedFile = false;
+            ecController.loadProject(fileName);
+            afterFileLoaded(projectPath);
+            return true;
+        }
+
+        /// <summary>
+        /// Shows the project folders of the recent project files, which lie in each folder's ini
+        /// subfolder.
+        /// </summary>
+        private void displayRecentProjects()
+        {
+            Label[] labels = { ProjectLabel1, ProjectLabel2, ProjectLabel3, ProjectLabel4, ProjectLabel5 };
+            for (int i = 0; i < labels.Length; i++)
+            {
+                bool used = i < recentProjectList.fileNames.Count;
+                if (used)
+                    labels[i].Text = Path.GetDirectoryName(Path.GetDirectoryName(recentProjectList.fileNames[i]));
+                labels[i].Visible = used;
+            }
+        }
+
+        private void displayOutputFiles()
+        {
+            outputFilesPathTextBox.Text = ecController.projectFile.out_path;
+            FileBrowser.Navigate(ecController.projectFile.out_path);
+        }
+
+        /// <summary>
+        /// Highlights the page button of the current page.
+        /// </summary>
+        private void updateQuickMenuColors()
+        {
+            // In the order of the Pages values.
+            Button[] pageButtons = { projectButton, inputsButton, siteButton, fileDefinitionButton, corrections1Button,
+                corrections2Button, outputPageButton, outputConsolePageButton1, outputFilesPageButton };
+            for (int i = 0; i < pageButtons.Length; i++)
+            {
+                bool current = i == (int)currentPage - 1;
+                pageButtons[i].BackColor = current ? SystemColors.Highlight : SystemColors.Control;
+                pageButtons[i].ForeColor = current ? SystemColors.HighlightText : SystemColors.ControlText;
+            }
+        }
+
+        /// <summary>
+        /// The column that holds the variable hands its settings to col and becomes an ignored
+        /// column; where no column holds it, col takes the variable.
+        /// </summary>
+        private void moveColumn(string variable, ColumnDescription col)
+        {
+            ColumnDescription holder = ecController.columns.Find(c => c.variable == variable);
+            if (holder == null)
+                col.variable = variable;
+            else
+                handOverColumn(holder, col);
+        }
+
+        private void moveColumn(ColumnType type, ColumnDescription col)
+        {
+            ColumnDescription holder = ecController.columns.Find(c => c.columnType == type);
+            if (holder != null)
+                handOverColumn(holder, col);
+        }
+
+        private void handOverColumn(ColumnDescription holder, ColumnDescription col)
+        {
+            if (holder == col)
+                return;
+            col.EneName = holder.EneName;
+            col.variable = holder.variable;
+            col.unit_in = holder.unit_in;
+            col.instrument = holder.instrument;
+            col.measure_type = holder.measure_type;
+            col.conversion = holder.conversion;
+            col.ignored = holder.ignored;
+            col.columnType = holder.columnType;
+            ignoreColumn(holder);
+        }
+
+        private void ignoreColumn(ColumnDescription col)
+        {
+            col.EneName = "Not set";
+            col.variable = "ignore";
+            col.unit_in = "";
+            col.instrument = "";
+            col.measure_type = "";
+            col.conversion = "";
+            col.ignored = true;
+            col.columnType = ColumnType.columnTypeUnknown;
+        }
+
+        /// <summary>
+        /// Every column that holds the variable becomes an ignored column.
+        /// </summary>
+        private void resetColumn(string variable)
+        {
+            foreach (ColumnDescription col in ecController.columns.FindAll(c => c.variable == variable))
+                ignoreColumn(col);
+        }
+
+        /// <summary>
+        /// True when name fits the prototype: same length, and each character equal or a digit
+        /// where the prototype has y, M, d, H or m.
+        /// </summary>
+        private bool prototypeCompare(string name, string prototype)
+        {
+            if (name.Length != prototype.Length)
+                return false;
+            for (int i = 0; i < name.Length; i++)
+            {
+                if (name[i] != prototype[i] && !("yMdHm".IndexOf(prototype[i]) >= 0 && char.IsDigit(name[i])))
+                    return false;
+            }
+            return true;
+        }
+
+        private void xwindcomboBox_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!backSetting)
+            {
+                if (xwindcomboBox.SelectedIndex > 0)
+                {
+                    ColumnDescription col = ecController.columns[xwindcomboBox.SelectedIndex - 1];
+                    string oldVariable = "u";
+                    moveColumn(oldVariable, col);
+                }
+            }
+        }
+
+        /// <summary>
+        /// One page on or back runs the handler of that page's button.
+        /// </summary>
+        private void nextButton_Click(object sender, EventArgs e)
+        {
+            showPage(currentPage + 1);
+        }
+
+        private void backButton_Click(object sender, EventArgs e)
+        {
+            showPage(currentPage - 1);
+        }
+
+        private void showPage(Pages page)
+        {
+            EventHandler[] pageHandlers = { projectButton_Click, inputsButton_Click, siteButton_Click,
+                fileDefinitionButton_Click, corrections1Button_Click, corrections2Button_Click, outputPageButton_Click,
+                outputConsolePageButton1_Click, outputFilesPageButton_Click };
+            pageHandlers[(int)page - 1](this, EventArgs.Empty);
+        }
+
+        private void restoreDefaultsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ecController.resetDefaults();
+        }
+
         /// <summary>
         /// Forces a reload of all files in working directory to reset column managements
         /// </summary>

@@ -5,11 +5,6 @@ using System.IO;
 
 namespace EasyFlux
 {
-    /// <summary>
-    /// File formats are recognised from the four characters after the first character of the header
-    /// line.
-    /// </summary>
-    public enum FileType { ft_unknown, ft_toa5, ft_tob1, ft_tob3}
 
     public class InputFiles
     {

@@ -47,6 +47,16 @@ namespace EasyFlux.Properties {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized resource of type System.Byte[].
+        /// </summary>
+        internal static byte[] EF_prj {
+            get {
+                object obj = ResourceManager.GetObject("EF_prj", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap Backward_32x {
             get {
                 object obj = ResourceManager.GetObject("Backward_32x", resourceCulture);
