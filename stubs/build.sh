@@ -8,4 +8,7 @@ for dir in "$@"; do
     gcc -shared -fPIC -O2 -o "$dir/libkernel32.so" "$here/kernel32.c"
     gcc -shared -fPIC -O2 -o "$dir/libUSER32.DLL.so" "$here/user32.c"
     gcc -shared -fPIC -O2 -o "$dir/libuxtheme.so" "$here/uxtheme.c"
+    # The engine stand-in, one program under both engine names.
+    mcs -nologo -out:"$dir/eddypro_rp.exe" "$here/engine.cs"
+    cp "$dir/eddypro_rp.exe" "$dir/eddypro_fcc.exe"
 done

@@ -562,7 +562,7 @@ namespace EasyFlux
             string enginepath = WorkingDirectory + @"\" + ENGINE_1_BIN;
 
             //commandline equivalent:
-            myProcess.StartInfo.FileName = "\"" + enginepath + "\"";
+            myProcess.StartInfo.FileName = enginepath;
             myProcess.StartInfo.Arguments = "-v";
             myProcess.StartInfo.UseShellExecute = false;
             myProcess.StartInfo.WorkingDirectory = projectPath;
@@ -594,7 +594,7 @@ namespace EasyFlux
             string enginepath = WorkingDirectory + @"\" + ENGINE_1_BIN;
 
             //commandline equivalent:
-            process.StartInfo.FileName = "\"" + enginepath + "\"";
+            process.StartInfo.FileName = enginepath;
             process.StartInfo.Arguments = "\"" + projectFile.file_name + "\"";
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.WorkingDirectory = projectPath;
@@ -677,7 +677,7 @@ namespace EasyFlux
             projectFile.sa_full_spectra = projectFile.out_path + "\\eddypro_full_cospectra";
             project_path = projectPath;
             process = new Process();
-            process.StartInfo.FileName = "\"" + WorkingDirectory + @"\" + ENGINE_2_BIN + "\"";
+            process.StartInfo.FileName = WorkingDirectory + @"\" + ENGINE_2_BIN;
             // "-s win" is passed before the project file path.
             process.StartInfo.Arguments = "-s win" + " " + "\"" + projectFile.file_name + "\"";
             process.StartInfo.WorkingDirectory = projectPath;

@@ -784,9 +784,9 @@ namespace EasyFlux
                     projectIDTextBox.Text = ecController.projectFile.project_id;
                 }
 
-                // The scan uses the folder browser's path, not projectPath. Any trimming of "ini"
-                // or output folders above does not apply here.
-                string[] filesInDirectory = Directory.GetFiles(folderBrowserDialog.SelectedPath + "/", "*.dat");
+                // The scan uses projectPath, so a recent-project label and a trimmed "ini" or
+                // output folder find the project's data files too.
+                string[] filesInDirectory = Directory.GetFiles(projectPath + "/", "*.dat");
                 if (filesInDirectory.Length > 0)
                 {
                     string project_id = ecController.getProjectIdFromFilename(filesInDirectory[0]);
