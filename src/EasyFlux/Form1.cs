@@ -50,7 +50,7 @@ namespace EasyFlux
             MyAppInfo = new AppInfo();
             appSettingsFilename = MyAppInfo.WorkDir + "settings.xml";
             recentProjectList = new RecentProjectList(MyAppInfo.WorkDir + "recent_projects.ini");
-            FluxLibDir = VCL.IncludeTrailingPathDelimiter(Path.GetDirectoryName(Application.ExecutablePath));
+            FluxLibDir = VCL.IncludeTrailingPathDelimiter(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location));
             HelpLibDir = FluxLibDir + "HTML5";
 
             ecController = new ECController();
@@ -373,6 +373,42 @@ namespace EasyFlux
         private void restoreDefaultsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ecController.resetDefaults();
+        }
+
+        /// <summary>
+        /// Converts each chosen TOB1 file to a .csv file beside it.
+        /// </summary>
+        private void convertFileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            openFileDialog2.DefaultExt = "*.dat";
+            openFileDialog2.FileName = "";
+            if (openFileDialog2.ShowDialog() == DialogResult.OK)
+            {
+                foreach (string fileName in openFileDialog2.FileNames)
+                {
+                    convertToCSV(fileName);
+                }
+            }
+        }
+
+        private void convertToCSV(string fileName)
+        {
+            TOB1File tobFile = new TOB1File();
+            if (tobFile.OpenFile(fileName) != TOB1File.tob_open_file_results.dft_open_success)
+                return;
+            // openAppStream writes the header lines; each record then follows as one line.
+            using (FileStream csvFile = tobFile.openAppStream(Path.ChangeExtension(fileName, ".csv")))
+            {
+                tobFile.seekToData();
+                for (int i = 0; i < tobFile.frameCount; i++)
+                {
+                    Record rec;
+                    tobFile.ReadNextRecord(out rec);
+                    byte[] line = Encoding.UTF8.GetBytes(tobFile.recordToCSV(rec) + "\r\n");
+                    csvFile.Write(line, 0, line.Length);
+                }
+            }
+            tobFile.CloseFile();
         }
 
         /// <summary>
