@@ -273,16 +273,16 @@ namespace EasyFlux
                 // instrument.
                 double.TryParse(sonicOrientationTextBox.Text, out ecController.epINIFile.instruments[0].north_offset);
                 //Update separation distance based on instrument heading.
-                if (ecController.epINIFile.instruments.Count > 0 && ecController.epINIFile.instruments[0].northward_separation != 0.01)
+                if (ecController.epINIFile.instruments.Count > 0 && ecController.epINIFile.instruments[1].northward_separation != 0.01)
                 {
 
 
-                    // The new north_offset changes the heading, so both separation components are
-                    // recomputed from a fixed 4.997 distance at bearing north_offset + 144.456
+                    // The new north_offset changes the heading, so both separation components of
+                    // the gas analyser are recomputed from a fixed 4.997 distance at bearing north_offset + 144.456
                     // degrees. With north_offset 0, northward is about 4.997 * cos(144.456°) ≈
                     // -4.07 and eastward about 4.997 * sin(144.456°) ≈ 2.90.
-                    ecController.epINIFile.instruments[0].northward_separation = 4.997 * Math.Cos((ecController.epINIFile.instruments[0].north_offset + 144.456) * Math.PI / 180);
-                    ecController.epINIFile.instruments[0].eastward_separation = 4.997 * Math.Sin((ecController.epINIFile.instruments[0].north_offset + 144.456) * Math.PI / 180);
+                    ecController.epINIFile.instruments[1].northward_separation = 4.997 * Math.Cos((ecController.epINIFile.instruments[0].north_offset + 144.456) * Math.PI / 180);
+                    ecController.epINIFile.instruments[1].eastward_separation = 4.997 * Math.Sin((ecController.epINIFile.instruments[0].north_offset + 144.456) * Math.PI / 180);
 
                 }
             }

@@ -357,13 +357,13 @@ namespace EasyFlux
         }
 
         /// <summary>
-        /// Maps a header type token to its enum and byte width. "ASCII(16)" takes the text from
-        /// index 6, giving "16)", which int.Parse rejects. An unknown token throws.
+        /// Maps a header type token to its enum and byte width; "ASCII(16)" takes the 16 between
+        /// the parentheses. An unknown token throws.
         /// </summary>
         private void stringToTOB1_DataType (string dataType, out TOB1_DataType tob1DataType, out int dataLength)
         {
             if (dataType.StartsWith ("ASCII")) {
-                string lengthStr = dataType.Substring (6, dataType.Length - 6);
+                string lengthStr = dataType.Substring (6, dataType.Length - 7);
                 dataLength = int.Parse (lengthStr);
                 tob1DataType = TOB1_DataType.ASCII;
             } else {
