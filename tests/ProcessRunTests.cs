@@ -11,25 +11,9 @@ namespace EasyFlux.Tests
         [Fact]
         public void RunExportsTheProjectRunsBothEnginesAndConvertsTheirResults()
         {
-            string project = Tob1.NewFolder();
-            string[] inputs = {
-                Tob1.WriteFlux(Path.Combine(project, "site_a.dat"), new DateTime(2024, 5, 1, 10, 0, 0), 10, 100, "Ux", "Uy", "Uz", "Ts", "CO2", "H2O"),
-                Tob1.WriteFlux(Path.Combine(project, "site_b.dat"), new DateTime(2024, 5, 1, 10, 30, 0), 10, 100, "Ux", "Uy", "Uz", "Ts", "CO2", "H2O") };
-
-            // The controller as LoadProject, addFilesButton_Click and screenToProject leave it.
-            ECController controller = new ECController();
-            controller.newProject();
-            controller.newIni();
-            controller.projectFile.data_path = project;
-            controller.projectFile.file_name = project + "\\ini\\processing.easyflux";
-            controller.projectFile.proj_file = project + "\\ini\\datafile.metadata";
-            controller.projectFile.out_path = project + "\\EasyFlux_output";
-            controller.epINIFile.file_name = project + "\\ini\\datafile.metadata";
-            Directory.CreateDirectory(controller.projectFile.out_path);
-            foreach (string input in inputs)
-                controller.OpenFile(input);
-            controller.projectFile.project_id = "p1";
-            controller.epINIFile.id = controller.projectFile.project_id;
+            string project;
+            string[] inputs;
+            ECController controller = Tob1.NewProject(out project, out inputs);
 
             controller.ExportFiles(project);
             IniFile processing = new IniFile(project + "/ini/processing.eddypro");

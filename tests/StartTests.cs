@@ -13,6 +13,11 @@ namespace EasyFlux.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
+        internal static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(owner, value);
+        }
+
         internal static object Call(object owner, string name, params object[] args)
         {
             Type[] types = Array.ConvertAll(args, a => a.GetType());

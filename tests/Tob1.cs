@@ -63,6 +63,40 @@ namespace EasyFlux.Tests
             return path;
         }
 
+        /// <summary>
+        /// A controller as LoadProject, addFilesButton_Click and screenToProject leave it for a new
+        /// project folder, with two 10 Hz input files (kept in a folder of their own) added.
+        /// </summary>
+        public static ECController NewProject(out string project, out string[] inputs)
+        {
+            project = NewFolder();
+            string raw = NewFolder();
+            inputs = new[] {
+                WriteFlux(Path.Combine(raw, "site_a.dat"), new DateTime(2024, 5, 1, 10, 0, 0), 10, 100, "Ux", "Uy", "Uz", "Ts", "CO2", "H2O"),
+                WriteFlux(Path.Combine(raw, "site_b.dat"), new DateTime(2024, 5, 1, 10, 30, 0), 10, 100, "Ux", "Uy", "Uz", "Ts", "CO2", "H2O") };
+            ECController controller = NewController();
+            controller.projectFile.data_path = project;
+            controller.projectFile.file_name = project + "\\ini\\processing.easyflux";
+            controller.projectFile.proj_file = project + "\\ini\\datafile.metadata";
+            controller.projectFile.out_path = project + "\\EasyFlux_output";
+            controller.epINIFile.file_name = project + "\\ini\\datafile.metadata";
+            Directory.CreateDirectory(controller.projectFile.out_path);
+            foreach (string input in inputs)
+                controller.OpenFile(input);
+            controller.projectFile.project_title = "Site A";
+            controller.projectFile.project_id = "p1";
+            controller.epINIFile.id = controller.projectFile.project_id;
+            return controller;
+        }
+
+        public static ECController NewController()
+        {
+            ECController controller = new ECController();
+            controller.newProject();
+            controller.newIni();
+            return controller;
+        }
+
         public static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "easyflux_" + Guid.NewGuid().ToString("N"));

@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace EasyFlux.Tests
+{
+    public class InputFilesTests
+    {
+        [Fact]
+        public void OpenFileTakesFiveTenAndTwentyHertzAndSetsTheProjectPeriod()
+        {
+            string folder = Tob1.NewFolder();
+            foreach (int hz in new[] { 5, 10, 20 })
+            {
+                ECController controller = Tob1.NewController();
+                controller.OpenFile(Tob1.WriteFlux(Path.Combine(folder, hz + "_a.dat"), new DateTime(2024, 5, 1, 10, 0, 0), hz, hz * 120, "Ux"));
+                controller.OpenFile(Tob1.WriteFlux(Path.Combine(folder, hz + "_b.dat"), new DateTime(2024, 5, 2, 23, 0, 0), hz, hz * 120, "Ux"));
+                Assert.Equal(2, controller.inputFiles.fileNames.Count);
+                Assert.Equal(hz, controller.inputFiles.interval);
+                Assert.Equal("2024-05-01", controller.projectFile.pr_start_date);
+                Assert.Equal("2024-05-02", controller.projectFile.pr_end_date);
+                Assert.Equal(2, controller.epINIFile.file_duration);
+            }
+        }
+
+        [Fact]
+        public void AddRefusesOneHertzAndDoesNotListTheSameRecordsTwice()
+        {
+            string folder = Tob1.NewFolder();
+            InputFiles slow = Tob1.NewController().inputFiles;
+            Assert.False(slow.Add(Tob1.WriteFlux(Path.Combine(folder, "slow.dat"), new DateTime(2024, 5, 1), 1, 10, "Ux"), true));
+            Assert.Equal(-1, slow.interval);
+
+            InputFiles files = Tob1.NewController().inputFiles;
+            DateTime start = new DateTime(2024, 5, 1, 10, 0, 0);
+            string first = Tob1.WriteFlux(Path.Combine(folder, "first.dat"), start, 10, 20, "Ux");
+            string copy = Tob1.WriteFlux(Path.Combine(folder, "copy.dat"), start, 10, 20, "Ux");
+            Assert.True(files.Add(first, true));
+            Assert.False(files.Add(first, true));
+            Assert.True(files.Add(copy, true));
+            Assert.Equal(new[] { first }, files.fileNames);
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EasyFlux.Tests
+{
+    public class ProjectTests
+    {
+        static string ExportedProject(out string[] inputs)
+        {
+            string project;
+            Tob1.NewProject(out project, out inputs).ExportFiles(project);
+            return project;
+        }
+
+        [Fact]
+        public void ARecentProjectLabelLoadsTheProjectFolder()
+        {
+            string[] inputs;
+            string project = ExportedProject(out inputs);
+            using (Form1 form = new Form1())
+            {
+                Label label = StartTests.Field<Label>(form, "ProjectLabel1");
+                label.Text = project;
+                StartTests.Call(form, "ProjectLabel1_Click", label, EventArgs.Empty);
+
+                ECController controller = StartTests.Field<ECController>(form, "ecController");
+                Assert.Equal("Site A", StartTests.Field<TextBox>(form, "projectTitleTextBox").Text);
+                Assert.Equal("p1", StartTests.Field<TextBox>(form, "projectIDTextBox").Text);
+                Assert.Equal("u", controller.epINIFile.columns[3].variable);
+                Assert.Equal(inputs, StartTests.Field<ListBox>(form, "fileListBox").Items.Cast<string>());
+                Assert.Equal(1, StartTests.Field<TabControl>(form, "wizardPages1").SelectedIndex);
+                Assert.True(StartTests.Field<Button>(form, "nextButton").Enabled);
+            }
+        }
+
+        [Fact]
+        public void OpeningAProcessingFileLoadsItsTitleIdAndDataFiles()
+        {
+            string[] inputs;
+            string project = ExportedProject(out inputs);
+            string processingFile = project + "/ini/processing.eddypro";
+            using (Form1 form = new Form1())
+            {
+                // browseToOpenFile after its dialog.
+                StartTests.SetField(form, "explicitlyLoadedFile", true);
+                string projectPath = (string)StartTests.Call(form, "LoadProject", form, Path.GetDirectoryName(processingFile));
+                StartTests.SetField(form, "explicitlyLoadedFile", false);
+                ECController controller = StartTests.Field<ECController>(form, "ecController");
+                controller.loadProject(processingFile);
+                StartTests.Call(form, "afterFileLoaded", projectPath);
+
+                Assert.Equal(project, projectPath);
+                Assert.Equal("Site A", StartTests.Field<TextBox>(form, "projectTitleTextBox").Text);
+                Assert.Equal("p1", StartTests.Field<TextBox>(form, "projectIDTextBox").Text);
+                Assert.Equal(inputs, StartTests.Field<ListBox>(form, "fileListBox").Items.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void LeavingTheIdBoxRenamesTheDataFilesToTheNewId()
+        {
+            string[] inputs;
+            string project = ExportedProject(out inputs);
+            using (Form1 form = new Form1())
+            {
+                Label label = StartTests.Field<Label>(form, "ProjectLabel1");
+                label.Text = project;
+                StartTests.Call(form, "ProjectLabel1_Click", label, EventArgs.Empty);
+                StartTests.Field<TextBox>(form, "projectIDTextBox").Text = "tower2";
+                StartTests.Call(form, "projectIDTextBox_Leave", form, EventArgs.Empty);
+            }
+            Assert.Equal(new[] { "2024-05-01_1000_tower2.dat", "2024-05-01_1030_tower2.dat" },
+                Directory.GetFiles(project, "*.dat").Select(Path.GetFileName).OrderBy(n => n));
+        }
+    }
+}

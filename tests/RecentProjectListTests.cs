@@ -1,0 +1,29 @@
+using System.IO;
+using Xunit;
+
+namespace EasyFlux.Tests
+{
+    public class RecentProjectListTests
+    {
+        [Fact]
+        public void SavedProjectsReloadMostRecentFirstWithoutTheGoneOnes()
+        {
+            string folder = Tob1.NewFolder();
+            string listFile = Path.Combine(folder, "recent_projects.ini");
+            string[] projects = { Path.Combine(folder, "a.easyflux"), Path.Combine(folder, "b.easyflux"), Path.Combine(folder, "c.easyflux") };
+            foreach (string project in projects)
+                File.WriteAllText(project, "");
+
+            RecentProjectList list = new RecentProjectList(listFile);
+            list.addProject(projects[0]);
+            list.addProject(projects[1]);
+            list.addProject(projects[2]);
+            list.addProject(projects[0]);
+            list.savefileNames(false);
+            Assert.Equal(new[] { projects[0], projects[2], projects[1] }, new RecentProjectList(listFile).fileNames);
+
+            File.Delete(projects[2]);
+            Assert.Equal(new[] { projects[0], projects[1] }, new RecentProjectList(listFile).fileNames);
+        }
+    }
+}
