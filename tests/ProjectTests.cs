@@ -15,16 +15,22 @@ namespace EasyFlux.Tests
             return project;
         }
 
+        static Form1 OpenedFromRecentLabel(string project)
+        {
+            Form1 form = new Form1();
+            Label label = StartTests.Field<Label>(form, "ProjectLabel1");
+            label.Text = project;
+            StartTests.Call(form, "ProjectLabel1_Click", label, EventArgs.Empty);
+            return form;
+        }
+
         [Fact]
         public void ARecentProjectLabelLoadsTheProjectFolder()
         {
             string[] inputs;
             string project = ExportedProject(out inputs);
-            using (Form1 form = new Form1())
+            using (Form1 form = OpenedFromRecentLabel(project))
             {
-                Label label = StartTests.Field<Label>(form, "ProjectLabel1");
-                label.Text = project;
-                StartTests.Call(form, "ProjectLabel1_Click", label, EventArgs.Empty);
 
                 ECController controller = StartTests.Field<ECController>(form, "ecController");
                 Assert.Equal("Site A", StartTests.Field<TextBox>(form, "projectTitleTextBox").Text);
@@ -64,11 +70,8 @@ namespace EasyFlux.Tests
         {
             string[] inputs;
             string project = ExportedProject(out inputs);
-            using (Form1 form = new Form1())
+            using (Form1 form = OpenedFromRecentLabel(project))
             {
-                Label label = StartTests.Field<Label>(form, "ProjectLabel1");
-                label.Text = project;
-                StartTests.Call(form, "ProjectLabel1_Click", label, EventArgs.Empty);
                 StartTests.Field<TextBox>(form, "projectIDTextBox").Text = "tower2";
                 StartTests.Call(form, "projectIDTextBox_Leave", form, EventArgs.Empty);
             }

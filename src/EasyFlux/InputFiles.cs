@@ -5,7 +5,6 @@ using System.IO;
 
 namespace EasyFlux
 {
-
     public class InputFiles
     {
         private ECController ecController = null;
