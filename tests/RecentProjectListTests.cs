@@ -6,7 +6,7 @@ namespace EasyFlux.Tests
     public class RecentProjectListTests
     {
         [Fact]
-        public void SavedProjectsReloadMostRecentFirstWithoutTheGoneOnes()
+        public void SavedProjectsReloadMostRecentFirst()
         {
             string folder = Tob1.NewFolder();
             string listFile = Path.Combine(folder, "recent_projects.ini");
@@ -21,9 +21,24 @@ namespace EasyFlux.Tests
             list.addProject(projects[0]);
             list.savefileNames(false);
             Assert.Equal(new[] { projects[0], projects[2], projects[1] }, new RecentProjectList(listFile).fileNames);
+        }
 
-            File.Delete(projects[2]);
-            Assert.Equal(new[] { projects[0], projects[1] }, new RecentProjectList(listFile).fileNames);
+        [Fact]
+        public void ASavedListShorterThanTheLastOneReloadsEachProjectOnce()
+        {
+            string folder = Tob1.NewFolder();
+            string listFile = Path.Combine(folder, "recent_projects.ini");
+            string[] projects = { Path.Combine(folder, "a.easyflux"), Path.Combine(folder, "b.easyflux"), Path.Combine(folder, "c.easyflux") };
+            foreach (string project in projects)
+                File.WriteAllText(project, "");
+            RecentProjectList list = new RecentProjectList(listFile);
+            list.fileNames.AddRange(projects);
+            list.savefileNames(false);
+
+            File.Delete(projects[1]);
+            new RecentProjectList(listFile).savefileNames(true);
+
+            Assert.Equal(new[] { projects[0], projects[2] }, new RecentProjectList(listFile).fileNames);
         }
     }
 }

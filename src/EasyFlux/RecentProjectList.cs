@@ -60,15 +60,13 @@ namespace EasyFlux
             if (validate)
                 validateFiles();
 
-            // The stored count is one larger than the number of entries. On load, the key one past
-            // the end reads as an empty string, and validation then drops it.
-            int n = fileNames.Count + 1;
+            // The stored count is the number of entries; keys left past it by an earlier, longer save are not read.
+            int n = fileNames.Count;
             // The target directory is created first so that the profile API can write the file.
             System.IO.Directory.CreateDirectory( Path.GetDirectoryName( fileName ) );
             IniFile iniFile = new IniFile(fileName);
             iniFile.IniWriteValue("Files", "nFiles", n.ToString());
 
-            n = n - 1;
             for (int i = 0; i < n; i++)
             {
                 iniFile.IniWriteValue("Recent_Files", "file_name_" + i.ToString(), fileNames[i]);
