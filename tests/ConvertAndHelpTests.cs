@@ -36,6 +36,7 @@ namespace EasyFlux.Tests
                     Assert.True(File.Exists(Path.Combine(helpLibDir, name)), name);
                 string helpMenuPage = StartTests.Field<string>(form, "FluxLibDir") + "HTML5\\Default.htm";
                 Assert.True(File.Exists(helpMenuPage), helpMenuPage);
+                Assert.True(File.Exists(Path.ChangeExtension(typeof(Form1).Assembly.Location, ".chm")));
             }
         }
     }
