@@ -8,12 +8,8 @@ namespace EasyFlux.Tests
         [Fact]
         public void SavedProjectsReloadMostRecentFirst()
         {
-            string folder = Tob1.NewFolder();
-            string listFile = Path.Combine(folder, "recent_projects.ini");
-            string[] projects = { Path.Combine(folder, "a.easyflux"), Path.Combine(folder, "b.easyflux"), Path.Combine(folder, "c.easyflux") };
-            foreach (string project in projects)
-                File.WriteAllText(project, "");
-
+            string listFile;
+            string[] projects = ThreeProjectFiles(out listFile);
             RecentProjectList list = new RecentProjectList(listFile);
             list.addProject(projects[0]);
             list.addProject(projects[1]);
@@ -26,11 +22,8 @@ namespace EasyFlux.Tests
         [Fact]
         public void ASavedListShorterThanTheLastOneReloadsEachProjectOnce()
         {
-            string folder = Tob1.NewFolder();
-            string listFile = Path.Combine(folder, "recent_projects.ini");
-            string[] projects = { Path.Combine(folder, "a.easyflux"), Path.Combine(folder, "b.easyflux"), Path.Combine(folder, "c.easyflux") };
-            foreach (string project in projects)
-                File.WriteAllText(project, "");
+            string listFile;
+            string[] projects = ThreeProjectFiles(out listFile);
             RecentProjectList list = new RecentProjectList(listFile);
             list.fileNames.AddRange(projects);
             list.savefileNames(false);
@@ -39,6 +32,16 @@ namespace EasyFlux.Tests
             new RecentProjectList(listFile).savefileNames(true);
 
             Assert.Equal(new[] { projects[0], projects[2] }, new RecentProjectList(listFile).fileNames);
+        }
+
+        private static string[] ThreeProjectFiles(out string listFile)
+        {
+            string folder = Tob1.NewFolder();
+            listFile = Path.Combine(folder, "recent_projects.ini");
+            string[] projects = { Path.Combine(folder, "a.easyflux"), Path.Combine(folder, "b.easyflux"), Path.Combine(folder, "c.easyflux") };
+            foreach (string project in projects)
+                File.WriteAllText(project, "");
+            return projects;
         }
     }
 }

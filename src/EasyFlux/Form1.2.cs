@@ -152,6 +152,14 @@ namespace EasyFlux
             // The run is aborted before the controls are unlocked, so the project cannot be edited
             // while the engine is still running.
             ecController.AbortRun();
+            unlockControls();
+        }
+
+        /// <summary>
+        /// Unlocks the controls that a run locks.
+        /// </summary>
+        private void unlockControls()
+        {
             projectButton.Enabled = true;
             backButton.Enabled = true;
             nextButton.Enabled = true;

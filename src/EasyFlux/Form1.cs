@@ -108,16 +108,7 @@ namespace EasyFlux
         /// </summary>
         private void processingComplete()
         {
-            projectButton.Enabled = true;
-            backButton.Enabled = true;
-            nextButton.Enabled = true;
-            fileToolStripMenuItem.Enabled = true;
-            helpToolStripMenuItem.Enabled = true;
-            processButton.Enabled = true;
-            stopButton.Enabled = false;
-            pauseButton.Enabled = false;
-            inputsButton.Enabled = nextButton.Enabled;
-            updateButtons();
+            unlockControls();
             consoleTextBox.UseWaitCursor = false;
             if (logfile != null)
                 logfile.Flush();
