@@ -28,8 +28,8 @@ namespace EasyFlux.Tests
             string metadataOnly = Path.Combine(Tob1.NewFolder(), "metadata.zip");
             controller.saveEDPFile(metadataOnly, project, false);
             using (ZipArchive archive = ZipFile.OpenRead(metadataOnly))
-                Assert.Equal(new[] { "datafile.metadata", "ini\\datafile.metadata" }, archive.Entries.Select(e => e.FullName).OrderBy(n => n));
-            Assert.Equal("", controller.readEDPFileDirectory(metadataOnly));
+                Assert.Equal(new[] { "ini\\datafile.metadata", "processing.easyflux" }, archive.Entries.Select(e => e.FullName).OrderBy(n => n));
+            Assert.Equal(Path.GetFullPath("processing.easyflux"), controller.readEDPFileDirectory(metadataOnly));
         }
 
         [Fact]

@@ -37,5 +37,30 @@ namespace EasyFlux.Tests
                 Assert.StartsWith("\"2024-05-01 10:30\",1,100,", lines[5]);
             }
         }
+
+        [Fact]
+        public void AbortingWhileTheFirstEngineRunsStartsNoSecondEngine()
+        {
+            string project;
+            string[] inputs;
+            ECController controller = Tob1.NewProject(out project, out inputs);
+            controller.ExportFiles(project);
+
+            ManualResetEvent firstEngineExited = new ManualResetEvent(false);
+            ManualResetEvent complete = new ManualResetEvent(false);
+            controller.obsNotify += (sender, e) =>
+            {
+                if (e.obsMessage == 3 && e.data.StartsWith("Processing "))
+                    controller.AbortRun();
+                if (e.obsMessage == 3 && e.data.StartsWith("process exited"))
+                    firstEngineExited.Set();
+                if (e.obsMessage == 4)
+                    complete.Set();
+            };
+            controller.ExecuteEngineVersion(project);
+            Assert.True(firstEngineExited.WaitOne(60000), "the first engine did not exit");
+            Assert.False(complete.WaitOne(5000), "the second engine ran after the abort");
+            Assert.Empty(Directory.GetFiles(Path.Combine(project, "EasyFlux_output"), "*fcc_output*"));
+        }
     }
 }

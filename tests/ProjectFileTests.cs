@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using Xunit;
 
@@ -13,6 +14,8 @@ namespace EasyFlux.Tests
             ECController controller = Tob1.NewProject(out project, out inputs);
             controller.projectFile.avrg_len = 15;
             controller.projectFile.sr_lim_u = 4.5;
+            controller.projectFile.l_day_bot_gain = 0.9;
+            controller.projectFile.biom_file = "biomet.csv";
             controller.epINIFile.Title = "Site A";
             controller.epINIFile.Altitude = 250;
             controller.epINIFile.canopy_height = 1.5;
@@ -32,6 +35,9 @@ namespace EasyFlux.Tests
             Assert.Equal("p1", projectFile.project_id);
             Assert.Equal(15, projectFile.avrg_len);
             Assert.Equal(4.5, projectFile.sr_lim_u);
+            Assert.Equal(0.9, projectFile.l_day_bot_gain);
+            Assert.Equal("biomet.csv", projectFile.biom_file);
+            Assert.InRange(DateTime.ParseExact(projectFile.creation_date, "yyyy-MM-ddTHH:mm:ss", null), DateTime.Now.AddMinutes(-5), DateTime.Now);
             Assert.Equal(controller.projectFile.pr_start_date, projectFile.pr_start_date);
             Assert.Equal(metadata, projectFile.proj_file.Replace('\\', '/'));
             Assert.Equal(project + "/EasyFlux_output", projectFile.out_path.Replace('\\', '/'));
@@ -49,6 +55,21 @@ namespace EasyFlux.Tests
             Assert.Equal("m_sec", read.columns[3].unit_in);
             Assert.Equal(-4.07, read.instruments[1].northward_separation);
             Assert.Equal(2.91, read.instruments[1].eastward_separation);
+            Assert.InRange(DateTime.ParseExact(read.creation_date, "yyyy-MM-ddTHH:mm:ss", null), DateTime.Now.AddMinutes(-5), DateTime.Now);
+            Assert.Equal(",", new IniFile(metadata).IniReadValue("FileDescription", "separator"));
+        }
+
+        [Fact]
+        public void AProjectLoadedWithItsPathUpdatedReadsItsOwnProcessingFile()
+        {
+            string project;
+            string[] inputs;
+            ECController controller = Tob1.NewProject(out project, out inputs);
+            controller.ExportFiles(project);
+
+            ECController loaded = Tob1.NewController();
+            loaded.loadProject(project + "/ini/processing.eddypro", true);
+            Assert.Equal(inputs, loaded.inputFiles.fileNames);
         }
 
         [Fact]

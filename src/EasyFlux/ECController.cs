@@ -119,6 +119,10 @@ namespace EasyFlux
         }
 
         public bool enginePaused = false;
+        /// <summary>
+        /// Set by AbortRun and cleared when a run starts, so an aborted run starts no further engine.
+        /// </summary>
+        bool runAborted = false;
 
         public double co2ThresholdLower = 0.0;
         public double co2ThresholdHigher = 34.7;
@@ -219,7 +223,7 @@ namespace EasyFlux
                     // Store the metadata in an ini subdirectory
                     string entryName = "ini\\" + Path.GetFileName(epINIFile.file_name);
                     archive.CreateEntryFromFile(epINIFile.file_name, entryName);
-                    archive.CreateEntryFromFile(projectFile.proj_file, Path.GetFileName(projectFile.proj_file));
+                    archive.CreateEntryFromFile(projectFile.file_name, Path.GetFileName(projectFile.file_name));
                 }
             }
         }
@@ -353,13 +357,12 @@ namespace EasyFlux
             if (updatePath)
             {
                 string pathName = Path.GetDirectoryName(filename);
-                // GetDirectoryName has no trailing separator, so this joins the name straight onto
-                // the folder name.
-                projectFile.file_name = pathName + "processing.easyflux";
+                // GetDirectoryName has no trailing separator, so one is added before the name.
+                projectFile.file_name = pathName + "\\processing.easyflux";
 
                 if (!File.Exists(projectFile.file_name))
                 {
-                    projectFile.file_name = pathName + "processing.eddypro";
+                    projectFile.file_name = pathName + "\\processing.eddypro";
                 }
                 // Removes everything after the last backslash, so the metadata file is looked for
                 // one level above.
@@ -486,6 +489,7 @@ namespace EasyFlux
             // on termination.
             if(enginePaused == true)
                 ResumeProcess();
+            runAborted = true;
             if ((process != null) && (!process.HasExited))
                 process.Kill();
         }
@@ -557,6 +561,7 @@ namespace EasyFlux
             // Renames earlier easyflux outputs back to eddypro names before a new run; the path
             // must exist, or GetFiles throws.
             renameOutputFiles(projectFile.out_path, false);
+            runAborted = false;
             Process myProcess = new Process();
             // This -v run is only a version check; its exit starts the real first engine run.
             string enginepath = WorkingDirectory + @"\" + ENGINE_1_BIN;
@@ -584,7 +589,8 @@ namespace EasyFlux
             Process p = (Process)sender;
             // Runs on the Exited thread-pool thread, not the UI thread, so listeners must marshal
             // themselves.
-            ExecuteEngine1(projectFile.data_path);
+            if (!runAborted)
+                ExecuteEngine1(projectFile.data_path);
         }
         public void ExecuteEngine1(string projectPath)
         {
@@ -726,8 +732,10 @@ namespace EasyFlux
                 if (obsNotify != null)
                     obsNotify(this, new aEventArgs(obs_dataReceived, String.Format("process exited with a failure code")));
             }
-            // Engine 2 starts whatever engine 1's exit code was; failure is only reported.
-            ExecuteEngine2(projectFile.data_path);
+            // Unless the run was aborted, engine 2 starts whatever engine 1's exit code was; failure
+            // is only reported.
+            if (!runAborted)
+                ExecuteEngine2(projectFile.data_path);
         }
 
         private void engine2Exited(object sender, System.EventArgs e)
@@ -763,16 +771,16 @@ namespace EasyFlux
                     // Paths are normalised to backslashes so the name comparison with newName
                     // works.
                     string filex = file.Replace('/', '\\');
+                    int nameStart = filex.LastIndexOf('\\') + 1;
                     string newName = file;
                     if (forward)
                     {
-                        // Replaces every "eddypro" in the full path, including parent folders
-                        // whose names contain it.
-                        newName = filex.Replace(eddypro, easyflux);
+                        // Replaces "eddypro" in the file name only, not in its parent folders.
+                        newName = filex.Substring(0, nameStart) + filex.Substring(nameStart).Replace(eddypro, easyflux);
                     }
                     else
                     {
-                        newName = filex.Replace(easyflux, eddypro);
+                        newName = filex.Substring(0, nameStart) + filex.Substring(nameStart).Replace(easyflux, eddypro);
                     }
                     try
                     {
@@ -798,14 +806,15 @@ namespace EasyFlux
                 foreach (string fold in folders)
                 {
                     string foldx = fold.Replace('/', '\\');
+                    int nameStart = foldx.LastIndexOf('\\') + 1;
                     string newName = fold;
                     if (forward)
                     {
-                        newName = foldx.Replace(eddypro, easyflux);
+                        newName = foldx.Substring(0, nameStart) + foldx.Substring(nameStart).Replace(eddypro, easyflux);
                     }
                     else
                     {
-                        newName = foldx.Replace(easyflux, eddypro);
+                        newName = foldx.Substring(0, nameStart) + foldx.Substring(nameStart).Replace(easyflux, eddypro);
                     }
 
                     try
@@ -818,9 +827,8 @@ namespace EasyFlux
                         MessageBox.Show(String.Format(e.Message + " Unable to rename {0} to {1}",foldx, newName), "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
 
-                    // Recurses into the renamed folder; if the move failed, newName does not exist
-                    // and GetFiles throws.
-                    renameOutputFiles(newName, forward);
+                    // Recurses into the renamed folder, or into the old one if the move failed.
+                    renameOutputFiles(Directory.Exists(newName) ? newName : foldx, forward);
                 }
             }
         }
@@ -859,7 +867,11 @@ namespace EasyFlux
                         {
                             ConvertOutputfile(file);
                         }
-                        catch (Exception) { }
+                        catch (Exception e)
+                        {
+                            if (obsNotify != null)
+                                obsNotify(this, new aEventArgs(obs_dataReceived, String.Format("Unable to convert {0}: {1}", file, e.Message)));
+                        }
                     }
                 }
                 if (obsNotify != null)
@@ -869,64 +881,67 @@ namespace EasyFlux
 
         private void ConvertOutputfile(string filename)
         {
-            StreamReader afile = new StreamReader(System.IO.File.OpenRead(filename));
-            string newFile = Path.ChangeExtension(filename, ".dat");
-            string fileShortName = Path.GetFileName(filename);
-            StreamWriter outfile = new StreamWriter(newFile);
-            // First line of the TOA5 header, with the source CSV name as the table name.
-            string temp = "\"TOA5\",\"1120\",\"EasyFlux\",\"1120\",\"" + "EasyFlux.1.0" + "\",\"EasyFlux\",\"1111\",\"" + fileShortName + "\"";
-            outfile.WriteLine(temp);
-
-            string teststr = afile.ReadLine();
-            string secondver = teststr;
-            // Handle the eddypro 6 ghg_full_output file format
-            string[] items = teststr.Split(',');
-            // Files starting with a file_info row have the column names on the second line.
-            if (items[0] == "file_info")
+            // The reader and writer are closed also when a row cannot be converted.
+            using (StreamReader afile = new StreamReader(System.IO.File.OpenRead(filename)))
             {
-                secondver = afile.ReadLine();
-            }
-
-            string[] first = secondver.Split(',');
-            string threeLines = "\"TIMESTAMP\",\"RECORD\"";
-            string threeLines2 = "\"TS\",\"RN\"";
-            string threeLines3 = "\"\",\"\"";
-
-            // The first three CSV columns are replaced by TIMESTAMP and RECORD, so the copied
-            // names start at index 3.
-            for (int i = 3; i < first.Count(); i++)
-            {
-                string colname = first[i];
-                threeLines = threeLines + ",\"" + colname + "\"";
-                threeLines2 = threeLines2 + ",\"\"";
-                threeLines3 = threeLines3 + ",\"Smp\"";
-            }
-
-            outfile.WriteLine(threeLines);
-            outfile.WriteLine(threeLines2);
-            outfile.WriteLine(threeLines3);
-
-            // Skips the units row after the column names.
-            afile.ReadLine();
-            int i2 = 0;
-
-            while (!afile.EndOfStream)
-            {
-                string second = afile.ReadLine();
-                string[] second2 = second.Split(',');
-                // Columns 1 and 2 (date and time) become one quoted timestamp, e.g. "2020-05-01
-                // 10:30",0, and the record numbers count from zero.
-                string secondline = '\"' + second2[1] + ' ' + second2[2] + "\"," + i2;
-                for (int i = 3; i < second2.Count(); i++)
+                string newFile = Path.ChangeExtension(filename, ".dat");
+                string fileShortName = Path.GetFileName(filename);
+                using (StreamWriter outfile = new StreamWriter(newFile))
                 {
-                    secondline = secondline + "," + second2[i];
+                    // First line of the TOA5 header, with the source CSV name as the table name.
+                    string temp = "\"TOA5\",\"1120\",\"EasyFlux\",\"1120\",\"" + "EasyFlux.1.0" + "\",\"EasyFlux\",\"1111\",\"" + fileShortName + "\"";
+                    outfile.WriteLine(temp);
+
+                    string teststr = afile.ReadLine();
+                    string secondver = teststr;
+                    // Handle the eddypro 6 ghg_full_output file format
+                    string[] items = teststr.Split(',');
+                    // Files starting with a file_info row have the column names on the second line.
+                    if (items[0] == "file_info")
+                    {
+                        secondver = afile.ReadLine();
+                    }
+
+                    string[] first = secondver.Split(',');
+                    string threeLines = "\"TIMESTAMP\",\"RECORD\"";
+                    string threeLines2 = "\"TS\",\"RN\"";
+                    string threeLines3 = "\"\",\"\"";
+
+                    // The first three CSV columns are replaced by TIMESTAMP and RECORD, so the copied
+                    // names start at index 3.
+                    for (int i = 3; i < first.Count(); i++)
+                    {
+                        string colname = first[i];
+                        threeLines = threeLines + ",\"" + colname + "\"";
+                        threeLines2 = threeLines2 + ",\"\"";
+                        threeLines3 = threeLines3 + ",\"Smp\"";
+                    }
+
+                    outfile.WriteLine(threeLines);
+                    outfile.WriteLine(threeLines2);
+                    outfile.WriteLine(threeLines3);
+
+                    // Skips the units row after the column names.
+                    afile.ReadLine();
+                    int i2 = 0;
+
+                    while (!afile.EndOfStream)
+                    {
+                        string second = afile.ReadLine();
+                        string[] second2 = second.Split(',');
+                        // Columns 1 and 2 (date and time) become one quoted timestamp, e.g. "2020-05-01
+                        // 10:30",0, and the record numbers count from zero.
+                        string secondline = '\"' + second2[1] + ' ' + second2[2] + "\"," + i2;
+                        for (int i = 3; i < second2.Count(); i++)
+                        {
+                            secondline = secondline + "," + second2[i];
+                        }
+                        outfile.WriteLine(secondline);
+                        i2++;
+                    }
+                    outfile.Flush();
                 }
-                outfile.WriteLine(secondline);
-                i2++;
             }
-            outfile.Flush();
-            outfile.Close();
-            afile.Close();
         }
     }
 

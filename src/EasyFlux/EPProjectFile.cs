@@ -84,8 +84,8 @@ namespace EasyFlux
             this.tlag_meth = 2;
         }
 
-        public string creation_date = DateTime.Now.ToString("yyyy-MM-ddThh:mm:ss");
-        public string last_change_date = DateTime.Now.ToString("yyyy-MM-ddThh:mm:ss");
+        public string creation_date = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
+        public string last_change_date = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
 
         //[Project]
         public string file_name = @"c:\Velvinix\EP1\ini\processing.easyflux";
@@ -173,7 +173,7 @@ namespace EasyFlux
 
         //[FluxCorrection_SpectralAnalysis_General]
         public string sa_start_date = "2000-01-01";             // Not set to a default.
-        public string sa_end_date = DateTime.Now.ToString("yyyy-MM-ddThh:mm:ss");               // Not set to a default.
+        public string sa_end_date = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");               // Not set to a default.
         public string sa_start_time = "00:00";                  // Not set to a default.
         public string sa_end_time = "00:00";                    // Not set to a default.
         public int sa_mode = 1;
@@ -696,9 +696,8 @@ namespace EasyFlux
             qc_meth = ConvertToInt32(ini_file.IniReadValue("Project", "qc_meth", ""), 1);
 
             use_biom = ConvertToInt32(ini_file.IniReadValue("Project", "use_biom", ""), 0);
-            // The key name passed here is empty.
-            biom_file = ini_file.IniReadValue("Project", "", "");
-            biom_dir = ini_file.IniReadValue("Project", "", "");
+            biom_file = ini_file.IniReadValue("Project", "biom_file", "");
+            biom_dir = ini_file.IniReadValue("Project", "biom_dir", "");
             biom_rec = ConvertToInt32(ini_file.IniReadValue("Project", "biom_rec", ""), 0);
             biom_ext = ini_file.IniReadValue("Project", "biom_ext", ".txt");
             out_mean_cosp = ConvertToInt32(ini_file.IniReadValue("Project", "out_mean_cosp", ""), 1);
@@ -875,18 +874,18 @@ namespace EasyFlux
             filter_al = ConvertToInt32(ini_file.IniReadValue("RawProcess_Settings", "filter_al", ""), 1);
             bu_corr = ConvertToInt32(ini_file.IniReadValue("RawProcess_Settings", "bu_corr", ""), 0);
             bu_multi = ConvertToInt32(ini_file.IniReadValue("RawProcess_Settings", "bu_multi", ""), 0);
-            l_day_bot_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_day_bot_gain", ""), 0.944);
-            l_day_bot_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_day_bot_offset", ""), 2.57);
-            l_day_top_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_day_top_gain", ""), 1.005);
-            l_day_top_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_day_top_offset", ""), 0.24);
-            l_day_spar_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_day_spar_gain", ""), 1.01);
-            l_day_spar_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_day_spar_offset", ""), 0.36);
-            l_night_bot_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_night_bot_gain", ""), 0.883);
-            l_night_bot_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_night_bot_offset", ""), 2.17);
-            l_night_top_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_night_top_gain", ""), 1.008);
-            l_night_top_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_night_top_offset", ""), -0.41);
-            l_night_spar_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_night_spar_gain", ""), 1.01);
-            l_night_spar_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "1_night_spar_offset", ""), -0.17);
+            l_day_bot_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_day_bot_gain", ""), 0.944);
+            l_day_bot_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_day_bot_offset", ""), 2.57);
+            l_day_top_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_day_top_gain", ""), 1.005);
+            l_day_top_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_day_top_offset", ""), 0.24);
+            l_day_spar_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_day_spar_gain", ""), 1.01);
+            l_day_spar_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_day_spar_offset", ""), 0.36);
+            l_night_bot_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_night_bot_gain", ""), 0.883);
+            l_night_bot_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_night_bot_offset", ""), 2.17);
+            l_night_top_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_night_top_gain", ""), 1.008);
+            l_night_top_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_night_top_offset", ""), -0.41);
+            l_night_spar_gain = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_night_spar_gain", ""), 1.01);
+            l_night_spar_offset = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "l_night_spar_offset", ""), -0.17);
             m_day_bot1 = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "m_day_bot1", ""), 2.8);
             m_day_bot2 = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "m_day_bot2", ""), -0.0681);
             m_day_bot3 = ConvertToDouble(ini_file.IniReadValue("RawProcess_Settings", "m_day_bot3", ""), 0.0021);

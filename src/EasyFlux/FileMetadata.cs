@@ -14,8 +14,8 @@ namespace EasyFlux
     { 
         public string id = "EP1";
         public string Title;
-        public string creation_date = DateTime.Now.ToString("yyyy-MM-ddThh:mm:ss");
-        public string last_change_date = DateTime.Now.ToString("yyyy-MM-ddThh:mm:ss");
+        public string creation_date = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
+        public string last_change_date = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
         public string start_date;
         public string end_date;
         public string file_name = "c:\\velvinix\\EP1\\ini\\datafile.metadata";
@@ -274,7 +274,7 @@ namespace EasyFlux
 
             data_path = ini.IniReadValue("Files", "data_path", "");
             saved_native = ConvertToInt32(ini.IniReadValue("Files", "saved_native", ""), 0);
-            header_rows = ConvertToInt32(ini.IniReadValue("Files", "header_rows", ""), 5);
+            header_rows = ConvertToInt32(ini.IniReadValue("FileDescription", "header_rows", ""), 5);
             timestamp = ConvertToInt32(ini.IniReadValue("Files", "timestamp", ""), 0);
             iso_format = ConvertToInt32(ini.IniReadValue("Files", "iso_format", ""),0);
             end_of_line = ini.IniReadValue("Files", "end_of_line", "lf");
@@ -329,6 +329,7 @@ namespace EasyFlux
                 inst.hpath_length = ConvertToDouble(ini.IniReadValue("Instruments", "instr_" + i.ToString() + "_hpath_length", ""), 1);
                 inst.tau = ConvertToDouble(ini.IniReadValue("Instruments", "instr_" + i.ToString() + "_tau", ""), 0.00796);
                 inst.sw_version = ini.IniReadValue("Instruments", "instr_" + i.ToString() + "_sw_version", "0.0.0");
+                inst.tube_length = ConvertToDouble(ini.IniReadValue("Instruments", "instr_" + i.ToString() + "_tube_length", ""), 0);
                 inst.tube_diameter = ConvertToDouble(ini.IniReadValue("Instruments", "instr_" + i.ToString() + "_tube_diameter", ""), 0);
                 inst.tube_flowrate = ConvertToDouble(ini.IniReadValue("Instruments", "instr_" + i.ToString() + "_tube_flowrate", ""), 0);
                 inst.kw = ConvertToDouble(ini.IniReadValue("Instruments", "instr_" + i.ToString() + "_kw", ""), 0.15);
@@ -480,9 +481,9 @@ namespace EasyFlux
             ini.IniWriteValue("Timing", "file_duration", file_duration.ToString());
             ini.IniWriteValue("Timing", "pc_time_settings", pc_time_settings);
 
-            ini.IniWriteValue("FileDescription", "separator", "");
-            ini.IniWriteValue("FileDescription", "header_rows", "5");
-            ini.IniWriteValue("FileDescription", "data_label", "Not set");
+            ini.IniWriteValue("FileDescription", "separator", separator);
+            ini.IniWriteValue("FileDescription", "header_rows", header_rows.ToString());
+            ini.IniWriteValue("FileDescription", "data_label", data_label);
 
             counter = 0;
             // Numbered from 1 in list order, which is the order the scan in readFromFile expects.

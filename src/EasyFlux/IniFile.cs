@@ -1,6 +1,7 @@
 using System.Text;
 using System.Runtime.InteropServices;
 using System.IO;
+using System.Reflection;
 
 namespace EasyFlux
 {
@@ -53,9 +54,12 @@ namespace EasyFlux
 
         }
 
+        /// <summary>
+        /// Without a Section, the program's own name is the section.
+        /// </summary>
         public void Write(string Key, string Value, string Section = null)
         {
-            WritePrivateProfileString(Section, Key, Value, this.path);
+            WritePrivateProfileString(Section ?? Assembly.GetExecutingAssembly().GetName().Name, Key, Value, this.path);
         }
 
         /// <summary>
