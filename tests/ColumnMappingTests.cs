@@ -58,6 +58,13 @@ namespace EasyFlux.Tests
                 Assert.Equal("ignore", controller.columns[7].variable);
                 Assert.Equal(ColumnType.columnTypeUnknown, controller.columns[7].columnType);
 
+                // H2O signal strength: moved by variable.
+                ComboBox h2oSignal = StartTests.Field<ComboBox>(form, "h2oSignalStrengthComboBox");
+                h2oSignal.SelectedIndex = 1;
+                h2oSignal.SelectedIndex = 2;
+                Assert.Equal("H2O_Sig", controller.columns[1].variable);
+                Assert.Equal("ignore", controller.columns[0].variable);
+
                 // Fine-wire temperature: every column holding fast_t, the sonic's Ts too, is reset first.
                 StartTests.Field<ComboBox>(form, "FineWireTCComboBox").SelectedIndex = 10;
                 Assert.Equal("fast_t", controller.columns[9].variable);

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace EasyFlux.Tests
@@ -36,6 +37,49 @@ namespace EasyFlux.Tests
                 Assert.StartsWith("\"2024-05-01 10:00\",0,100,0.495,", lines[4]);
                 Assert.StartsWith("\"2024-05-01 10:30\",1,100,", lines[5]);
             }
+        }
+
+        /// <summary>
+        /// buildProjectButton_Click_1's file preparation, optionally with Cancel clicked while it
+        /// runs; returns whether the files were reported ready.
+        /// </summary>
+        static bool Prepare(ECController controller, bool cancel, out string status)
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            bool ready = false;
+            // The export waits at its first progress step until Cancel is clicked.
+            ManualResetEvent clicked = new ManualResetEvent(!cancel);
+            EventHandler<aEventArgs> waitForClick = (sender, e) => clicked.WaitOne();
+            controller.inputFiles.obsNotify += waitForClick;
+            ProgressForm form = new ProgressForm(controller);
+            form.filePreparationFinished += (sender, e) => ready = true;
+            form.Show();
+            form.exportFiles();
+            if (cancel)
+                StartTests.Call(form, "closeButton_Click", form, EventArgs.Empty);
+            clicked.Set();
+            for (DateTime until = DateTime.Now.AddSeconds(60); !form.workDone && DateTime.Now < until; Thread.Sleep(10))
+                Application.DoEvents();
+            status = StartTests.Field<TextBox>(form, "progressStatusTextBox").Text;
+            form.Dispose();
+            controller.inputFiles.obsNotify -= waitForClick;
+            return ready;
+        }
+
+        [Fact]
+        public void FilePreparationReportsTheFilesReadyOnlyWhenTheExportFinishes()
+        {
+            string project;
+            string[] inputs;
+            ECController controller = Tob1.NewProject(out project, out inputs);
+            string status;
+            Assert.True(Prepare(controller, false, out status));
+            Assert.Equal("Finished", status);
+            Assert.False(Prepare(controller, true, out status));
+
+            controller.projectFile.data_path = inputs[0];
+            Assert.False(Prepare(controller, false, out status));
+            Assert.NotEqual("Finished", status);
         }
 
         [Fact]

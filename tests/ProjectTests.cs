@@ -42,26 +42,52 @@ namespace EasyFlux.Tests
             }
         }
 
+        /// <summary>
+        /// browseToOpenFile after its dialog.
+        /// </summary>
+        static Form1 OpenedFromProcessingFile(string processingFile, out string projectPath)
+        {
+            Form1 form = new Form1();
+            StartTests.SetField(form, "explicitlyLoadedFile", true);
+            projectPath = (string)StartTests.Call(form, "LoadProject", form, Path.GetDirectoryName(processingFile));
+            StartTests.SetField(form, "explicitlyLoadedFile", false);
+            StartTests.Field<ECController>(form, "ecController").loadProject(processingFile);
+            StartTests.Call(form, "afterFileLoaded", projectPath);
+            return form;
+        }
+
         [Fact]
         public void OpeningAProcessingFileLoadsItsTitleIdAndDataFiles()
         {
             string[] inputs;
             string project = ExportedProject(out inputs);
-            string processingFile = project + "/ini/processing.eddypro";
-            using (Form1 form = new Form1())
+            string projectPath;
+            using (Form1 form = OpenedFromProcessingFile(project + "/ini/processing.eddypro", out projectPath))
             {
-                // browseToOpenFile after its dialog.
-                StartTests.SetField(form, "explicitlyLoadedFile", true);
-                string projectPath = (string)StartTests.Call(form, "LoadProject", form, Path.GetDirectoryName(processingFile));
-                StartTests.SetField(form, "explicitlyLoadedFile", false);
-                ECController controller = StartTests.Field<ECController>(form, "ecController");
-                controller.loadProject(processingFile);
-                StartTests.Call(form, "afterFileLoaded", projectPath);
-
                 Assert.Equal(project, projectPath);
                 Assert.Equal("Site A", StartTests.Field<TextBox>(form, "projectTitleTextBox").Text);
                 Assert.Equal("p1", StartTests.Field<TextBox>(form, "projectIDTextBox").Text);
                 Assert.Equal(inputs, StartTests.Field<ListBox>(form, "fileListBox").Items.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void OpeningAMovedProjectTakesTheDataFilesOfItsNewFolder()
+        {
+            string[] inputs;
+            string project = ExportedProject(out inputs);
+            foreach (string input in inputs)
+                File.Delete(input);
+            string moved = Tob1.NewFolder();
+            Directory.CreateDirectory(moved + "/ini");
+            foreach (string file in Directory.GetFiles(project, "*", SearchOption.AllDirectories))
+                File.Copy(file, moved + file.Substring(project.Length));
+
+            string projectPath;
+            using (Form1 form = OpenedFromProcessingFile(moved + "/ini/processing.eddypro", out projectPath))
+            {
+                Assert.Equal(new[] { moved + "/2024-05-01_1000_p1.dat", moved + "/2024-05-01_1030_p1.dat" },
+                    StartTests.Field<ListBox>(form, "fileListBox").Items.Cast<string>().OrderBy(n => n));
             }
         }
 

@@ -225,6 +225,7 @@ namespace EasyFlux
 
             string saveoldfile = ecController.projectFile.file_name;
             string saveoldMetadatafile = ecController.projectFile.proj_file;
+            string saveoldIniFile = ecController.epINIFile.file_name;
             saveFileDialog1.FileName = ecController.projectFile.project_title + ".easyflux";
             saveFileDialog1.DefaultExt = "easyflux";
             saveFileDialog1.FilterIndex = 2;
@@ -240,7 +241,8 @@ namespace EasyFlux
                 // The controller's own file names are put back after both saves, so the export
                 // does not redirect later saves to the exported copies.
                 ecController.projectFile.proj_file = saveoldMetadatafile;
-                ecController.epINIFile.file_name = saveoldfile;    // restore old files
+                ecController.projectFile.file_name = saveoldfile;    // restore old files
+                ecController.epINIFile.file_name = saveoldIniFile;
 
             }
         }
@@ -273,7 +275,7 @@ namespace EasyFlux
         }
         private void sonicOrientationTextBox_TextChanged(object sender, EventArgs e)
         {
-            if (!backSetting)
+            if (!backSetting && ecController.epINIFile.instruments.Count > 0)
             {
                 // A text that fails to parse sets north_offset to 0 through TryParse, and the
                 // separation below is still recomputed from that 0. This runs only when
@@ -281,7 +283,7 @@ namespace EasyFlux
                 // instrument.
                 double.TryParse(sonicOrientationTextBox.Text, out ecController.epINIFile.instruments[0].north_offset);
                 //Update separation distance based on instrument heading.
-                if (ecController.epINIFile.instruments.Count > 0 && ecController.epINIFile.instruments[1].northward_separation != 0.01)
+                if (ecController.epINIFile.instruments.Count > 1 && ecController.epINIFile.instruments[1].northward_separation != 0.01)
                 {
 
 
@@ -325,7 +327,7 @@ namespace EasyFlux
         private void WebDocView_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             // Don't permit navigation to anything but file portion of the document
-            if (!e.Url.ToString().Contains("file"))
+            if (!e.Url.IsFile)
             {
                 System.Diagnostics.Process.Start(e.Url.ToString());
                 e.Cancel = true;

@@ -413,11 +413,10 @@ namespace EasyFlux
             string[] filesInDirectory = null;
             try
             {
-                // The listing runs against data_path as it stands before it is replaced by
-                // dataPath below, so it finds files in the previously set folder. The pattern
-                // keeps only names ending in the project ID: with ID "p1", "site_p1.dat" matches
-                // and "site_p2.dat" does not.
-                filesInDirectory = Directory.GetFiles(ecController.projectFile.data_path + "/", "*" + ecController.projectFile.project_id + ".dat");
+                // The listing runs against the new folder, dataPath. The pattern keeps only names
+                // ending in the project ID: with ID "p1", "site_p1.dat" matches and "site_p2.dat"
+                // does not.
+                filesInDirectory = Directory.GetFiles(dataPath + "/", "*" + ecController.projectFile.project_id + ".dat");
             }
             catch (IOException)
             {
@@ -426,8 +425,7 @@ namespace EasyFlux
                 filesInDirectory = new string[0];
             }
 
-            // The new path is stored only after the search above. Any use of data_path from here
-            // on sees dataPath.
+            // Any use of data_path from here on sees dataPath.
             ecController.projectFile.data_path = dataPath;
             projectDirectoryLabel.Text = ecController.projectFile.data_path;
             if (filesInDirectory.Length > 0)
@@ -550,6 +548,7 @@ namespace EasyFlux
                     if (!tobFile.ColumnExists("ux"))
                     {
                         System.Windows.Forms.MessageBox.Show(String.Format("The file {0} does not have the expected file format.  Wind data is missing.", fileName), "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        tobFile.CloseFile();
                     }
                     else if (result != TOB1File.tob_open_file_results.dft_open_failed)
                     {
@@ -636,7 +635,7 @@ namespace EasyFlux
                             yaxiscomboBox.SelectedIndex = yaxiscomboBox.Items.Count - 1;
                         if (col.variable.Equals("w"))
                             zaxiscomboBox.SelectedIndex = zaxiscomboBox.Items.Count - 1;
-                        if (col.variable.Equals("Ts"))
+                        if (col.variable.Equals("ts"))
                             sonicTemperatureComboBox.SelectedIndex = sonicTemperatureComboBox.Items.Count - 1;
                         if (col.variable.Equals("Diag_Sonic"))
                             sonicDiagnosticComboBox.SelectedIndex = sonicDiagnosticComboBox.Items.Count - 1;
@@ -654,7 +653,7 @@ namespace EasyFlux
                             co2SignalStrengthComboBox.SelectedIndex = co2SignalStrengthComboBox.Items.Count - 1;
                         if (col.variable.Equals("H2O_Sig"))
                             h2oSignalStrengthComboBox.SelectedIndex = h2oDensityComboBox.Items.Count - 1;
-                        if (col.variable.Equals("fw"))
+                        if (col.variable.Equals("fast_t"))
                             FineWireTCComboBox.SelectedIndex = FineWireTCComboBox.Items.Count - 1;
                     }
                     else
@@ -716,9 +715,10 @@ namespace EasyFlux
             {
                 fileListBox.Items.Add(file);
             }
-            // This passes tobFile on to be read and closed, but only if the comboboxes have not
-            // been filled yet.
+            // This passes tobFile on to be read, but only if the comboboxes have not been filled
+            // yet; it is closed either way.
             fillComboboxes(tobFile);
+            tobFile.CloseFile();
             // The acquisition frequency is taken from the interval of the loaded inputs, so it
             // changes whenever files are added.
             ecController.epINIFile.acquisition_frequency = ecController.inputFiles.interval;
@@ -822,11 +822,13 @@ namespace EasyFlux
                 }
 
                 // tobFile and result hold only the last file in the loop. Earlier files are handed
-                // to the controller but not reflected individually.
+                // to the controller, not reflected individually, and closed.
                 TOB1File tobFile = null;
                 TOB1File.tob_open_file_results result = TOB1File.tob_open_file_results.dft_open_unknown_error;
                 foreach (string path in filesInDirectory)
                 {
+                    if (result == TOB1File.tob_open_file_results.dft_open_success)
+                        tobFile.CloseFile();
                     tobFile = new TOB1File();
                     result = tobFile.OpenFile(path);
                     if (result != TOB1File.tob_open_file_results.dft_open_failed)
@@ -1116,6 +1118,7 @@ namespace EasyFlux
                 if (h2oSignalStrengthComboBox.SelectedIndex > 0)
                 {
                     ColumnDescription col = ecController.columns[h2oSignalStrengthComboBox.SelectedIndex - 1];
+                    moveColumn("H2O_Sig", col);
                     col.EneName = "Not set";
                     col.variable = "H2O_Sig";
                     col.unit_in = "dimensionless";

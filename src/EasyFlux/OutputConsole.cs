@@ -18,6 +18,15 @@ namespace EasyFlux
             ecController.obsNotify += observerNotify;
         }
 
+        /// <summary>
+        /// However the form is closed, it takes no more engine output.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            ecController.obsNotify -= observerNotify;
+            base.OnFormClosed(e);
+        }
+
         private void observerNotify(object sender, aEventArgs e)
         {
             int msgId = e.obsMessage;

@@ -27,6 +27,15 @@ namespace EasyFlux
         }
 
         /// <summary>
+        /// A closed form takes no more progress notifications.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            ecController.inputFiles.obsNotify -= observerNotify;
+            base.OnFormClosed(e);
+        }
+
+        /// <summary>
         /// This runs on the worker thread. ReportProgress hands the value to the UI thread through
         /// ProgressChanged.
         /// </summary>
@@ -58,6 +67,8 @@ namespace EasyFlux
             ecController.messageLog.LogMessageToFile("backgroundWorker_DoWork");
             // Runs on the BackgroundWorker thread, so ExportFiles must not touch any controls.
             ecController.ExportFiles(ecController.projectFile.data_path);
+            // A Cancel click during the export marks it cancelled.
+            e.Cancel = backgroundWorker.CancellationPending;
         }
 
         private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -71,28 +82,30 @@ namespace EasyFlux
             workDone = true;
             // notify main program to continue
             progressBar1.Value = 100;
-            progressStatusTextBox.Text = "Finished";
+            // A failed export shows its error, raises nothing and leaves the form open.
+            progressStatusTextBox.Text = e.Error == null ? "Finished" : e.Error.Message;
             closeButton.Text = "Close";
-            // After a Cancel click, CancellationPending is already set, so filePreparationFinished
-            // is not raised a second time here.
-            if (!backgroundWorker.CancellationPending)
+            // After a Cancel click, the export is cancelled and CancellationPending may still be
+            // set, so filePreparationFinished is not raised here.
+            if (!backgroundWorker.CancellationPending && !e.Cancelled)
             {
                 backgroundWorker.CancelAsync();
-                if (this.filePreparationFinished != null)
+                if (e.Error == null && this.filePreparationFinished != null)
                     filePreparationFinished(this, new EventArgs());
             }
-            this.Close();
+            if (e.Error == null)
+                this.Close();
         }
 
 
         private void closeButton_Click(object sender, EventArgs e)
         {
-            // Clicking Cancel raises filePreparationFinished straight away, but the export itself
+            // Clicking Cancel keeps filePreparationFinished from being raised; the export itself
             // keeps running, since DoWork never checks for cancellation.
             if (!backgroundWorker.CancellationPending)
             {
                 backgroundWorker.CancelAsync();
-                if (this.filePreparationFinished != null)
+                if (workDone && this.filePreparationFinished != null)
                     filePreparationFinished(this, new EventArgs());
 
             }

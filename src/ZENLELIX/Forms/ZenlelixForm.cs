@@ -207,13 +207,13 @@ namespace ZENLELIX.Forms
     /// </summary>
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
-      // 0x100 is WM_KEYDOWN; other keys return false without calling the base handler.
+      // 0x100 is WM_KEYDOWN; other keys go on to the base handler, which runs menu shortcuts.
       if (msg.Msg == 0x100 && keyData == Keys.F1)
       {
         ShowHelp();
         return true;
       }
-      return false;
+      return base.ProcessCmdKey(ref msg, keyData);
     }
 
     protected override void OnKeyDown(KeyEventArgs e)
