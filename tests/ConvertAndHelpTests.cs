@@ -20,7 +20,7 @@ namespace EasyFlux.Tests
             Assert.Equal("SECONDS,NANOSECONDS,RECORD,Ux,Uy", lines[1]);
             Assert.Equal("ULONG,ULONG,ULONG,IEEE4,IEEE4", lines[4]);
             Assert.Equal("05/01/2024 10:00:00.000, 0, 0, 0, 1, ", lines[5]);
-            Assert.Equal("05/01/2024 10:00:00.100, 100000000, 1, 0.01, 1.01, ", lines[6]);
+            Assert.Equal("05/01/2024 10:00:00.100, 1, 1, 0.01, 1.01, ", lines[6]);
         }
 
         [Fact]

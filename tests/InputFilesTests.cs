@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace EasyFlux.Tests
@@ -21,6 +22,23 @@ namespace EasyFlux.Tests
                 Assert.Equal("2024-05-02", controller.projectFile.pr_end_date);
                 Assert.Equal(2, controller.epINIFile.file_duration);
             }
+        }
+
+        [Fact]
+        public void FilesAddedOutOfTimeOrderKeepTheirOwnNamesWhenSortedSavedAndRemoved()
+        {
+            string project;
+            string[] inputs;
+            ECController controller = Tob1.NewProject(out project, out inputs);
+            controller.inputFiles.Remove(inputs[0]);
+            controller.OpenFile(inputs[0]);
+
+            controller.ExportFiles(project);
+            IniFile processing = new IniFile(project + "/ini/processing.eddypro");
+            Assert.Equal(inputs[0], processing.IniReadValue("Source_Files", "SourceFile_0"));
+            Assert.Equal(inputs[0], processing.IniReadValue("Original_Filenames", "oFile_0"));
+            controller.inputFiles.Remove(inputs[1]);
+            Assert.Equal(inputs[0], controller.inputFiles.fileInfoList.Single().Filename);
         }
 
         [Fact]

@@ -72,12 +72,13 @@ namespace EasyFlux
         public void writeToFile(string fileInfoName)
         {
             string dirName = Path.GetDirectoryName(fileInfoName);
-            if (!Directory.Exists(dirName))
+            if (dirName != "" && !Directory.Exists(dirName))
             {
                 Directory.CreateDirectory(dirName);
             }
             // The true argument opens the file for appending and creates it if it does not exist.
             StreamWriter wtr = new StreamWriter(fileInfoName, true);
+            wtr.Close();
 
         }
 

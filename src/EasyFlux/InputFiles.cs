@@ -50,6 +50,8 @@ namespace EasyFlux
         {
             fileNames.Clear();
             fileInfoList.Clear();
+            firstTimeStamp = DateTime.Now;
+            lastTimeStamp = DateTime.Parse("01/01/1990 12:00:01am");
 
         }
 
@@ -61,6 +63,7 @@ namespace EasyFlux
         {
             StreamReader reader = new StreamReader( filename );
             string header = reader.ReadLine();
+            reader.Close();
             // Throws if the header line is shorter than five characters, or null on an empty file.
             string typeId = header.Substring(1,4);
 
@@ -76,8 +79,6 @@ namespace EasyFlux
             {
                 fileType = FileType.ft_toa5;
             }
-
-            reader.Close();
 
             return fileType;
         }
@@ -134,13 +135,14 @@ namespace EasyFlux
                 s = iniFile.IniReadValue("Source_Files", "SourceFile_" + i.ToString(), "");
                 if (File.Exists(s))
                 {
+                    int before = fileInfoList.Count;
                     // Passing false keeps the columns already stored in the controller instead of
                     // detecting them again.
                     Add(s, false);
-                    if ((fileInfoList.Count > 0))
+                    if ((fileInfoList.Count > before))
                     {
-                        // The FileInfo just added is the last entry, unless Add rejected the file
-                        // as a duplicate.
+                        // The FileInfo just added is the last entry; a file Add rejected as a
+                        // duplicate takes no names.
                         int nFiles = fileInfoList.Count - 1;
                         fileInfoList[nFiles].OriginalFilename = iniFile.IniReadValue("Original_Filenames", "oFile_" + i.ToString(), "");
                         fileInfoList[nFiles].AssignedFilename = iniFile.IniReadValue("Assigned_Filenames", "aFile_" + i.ToString(), "");
@@ -209,6 +211,7 @@ namespace EasyFlux
                         if (timeDiff.Milliseconds == 0)
                         {
                             interval = -1;
+                            dftFile.CloseFile();
                             return false;
                         }
                         // Samples per second. For example, records 100 ms apart give 1000 / 100 =
@@ -252,6 +255,8 @@ namespace EasyFlux
         {
             fileNames.Clear();
             fileInfoList.Clear();
+            firstTimeStamp = DateTime.Now;
+            lastTimeStamp = DateTime.Parse("01/01/1990 12:00:01am");
         }
 
         public InputFiles(ECController controller, string aFileName)
@@ -277,11 +282,11 @@ namespace EasyFlux
         {
             if (ecController.columns.Count == 0)
             {
+                ColumnDescription tsColumn = null;
                 for (int i = 0; i < dftFile.Fields.Count; i++)
                 {
                     ColumnDescription column = new ColumnDescription();
                     column.columnName = dftFile.Fields[i].Name;
-                    ColumnDescription tsColumn = null;
                     // With setColumns false, every column keeps the default values of
                     // ColumnDescription.
                     if (setColumns)
@@ -405,8 +410,7 @@ namespace EasyFlux
                                 column.instrument = "csat3_1";
                                 column.unit_in = "celsius";
                                 column.ignored = false;
-                                // tsColumn is reset on each pass of the loop, so it is always null
-                                // here and this branch never runs.
+                                // After a sonic temperature column, only that column keeps fast_t.
                                 if (tsColumn != null)
                                 {
                                     tsColumn.ignored = true;
@@ -467,8 +471,8 @@ namespace EasyFlux
         public event EventHandler<aEventArgs> obsNotify;
 
         /// <summary>
-        /// Bubble sort by first timestamp. Only fileInfoList is reordered, so fileNames keeps the
-        /// order in which files were added.
+        /// Bubble sort by first timestamp. fileNames is reordered with fileInfoList, so each name
+        /// keeps the index of its FileInfo.
         /// </summary>
         public void SortFiles()
         {
@@ -485,6 +489,8 @@ namespace EasyFlux
                     {
                         this.fileInfoList[i] = f2;
                         this.fileInfoList[i + 1] = f1;
+                        fileNames[i] = f2.Filename;
+                        fileNames[i + 1] = f1.Filename;
                         swapped = true;
                     }
                 }
@@ -595,69 +601,76 @@ namespace EasyFlux
                     {
                         byte[] header; UInt32 header_len = 0;
                         FileStream fileStream = null;
-
-                        dftFile.getHeader(out header, out header_len);
-                        TOB1File.tob_read_record_results result;
-                        int frame_count = dftFile.frameCount;
-                        fileCount = 0;
-
-                        dftFile.seekToData();
-
-                        if (!sameName)
+                        // The input and output files are closed also when the copy fails.
+                        try
                         {
-                            fileCount++;
-                            if (dftFile.ReadNextRecord(out record) == TOB1File.tob_read_record_results.dft_read_success)
-                            {
-                                DateTime timestamp = record.TimeStamp;
-                                // Names look like 2015-06-01_1330_<projId>.dat. Files that start
-                                // in the same minute map to the same name, and File.Create
-                                // overwrites the earlier one.
-                                string tableOutputFile = outputDirectory + "/" + timestamp.ToString("yyyy-MM-dd_HHmm_") + projId + ".dat";
-                                
-                                if (fileInfo.Filename.Equals(tableOutputFile))
-                                {
-                                    sameName = true;
-                                }
-                                else
-                                {
-                                    string d = Path.GetDirectoryName(tableOutputFile);
-                                    if (!Directory.Exists(d))
-                                    {
-                                        Directory.CreateDirectory(d);
-                                    }
-                                    fileStream = File.Create(tableOutputFile);
-                                    fileStream.Write(header, 0, (int)header_len);
-                                }
+                            dftFile.getHeader(out header, out header_len);
+                            TOB1File.tob_read_record_results result;
+                            int frame_count = dftFile.frameCount;
+                            fileCount = 0;
 
-                            }
+                            dftFile.seekToData();
 
                             if (!sameName)
                             {
-                                int framesRead = 0;
-                                dftFile.seekToData();
-                                // Starting the counter at one shifts the stop condition, so
-                                // frame_count records are written in total.
-                                framesRead++; // gambiarra; para corrigo desalineamento 
-                                do
+                                fileCount++;
+                                if (dftFile.ReadNextRecord(out record) == TOB1File.tob_read_record_results.dft_read_success)
                                 {
-                                    byte[] record_dat;
-                                    result = dftFile.getNextRecord(out record_dat);
-                                    fileStream.Write(record_dat, 0, dftFile.record_len);
-                                    framesRead++;
-                                    fileCount++;
-                                    if (fileCount % 100 == 0)
+                                    DateTime timestamp = record.TimeStamp;
+                                    // Names look like 2015-06-01_1330_<projId>.dat. Files that start
+                                    // in the same minute map to the same name, and File.Create
+                                    // overwrites the earlier one.
+                                    string tableOutputFile = outputDirectory + "/" + timestamp.ToString("yyyy-MM-dd_HHmm_") + projId + ".dat";
+                                
+                                    if (fileInfo.Filename.Equals(tableOutputFile))
                                     {
-                                        // Overall percentage is the finished files plus the
-                                        // fraction of the current one. For example, the third of 4
-                                        // files at half its frames gives 50 + 12.5 = 62.5.
-                                        progressPercent = ((double)fileIndex / (double)fileInfoList.Count) * 100.0 + ((double)framesRead / (double)frame_count) * (1.0 / fileInfoList.Count) * 100.0;
-                                        onProgressChanged();
+                                        sameName = true;
                                     }
-                                } while (!(framesRead > frame_count));
+                                    else
+                                    {
+                                        string d = Path.GetDirectoryName(tableOutputFile);
+                                        if (!Directory.Exists(d))
+                                        {
+                                            Directory.CreateDirectory(d);
+                                        }
+                                        fileStream = File.Create(tableOutputFile);
+                                        fileStream.Write(header, 0, (int)header_len);
+                                    }
+
+                                }
+
+                                if (!sameName && fileStream != null)
+                                {
+                                    int framesRead = 0;
+                                    dftFile.seekToData();
+                                    // Starting the counter at one shifts the stop condition, so
+                                    // frame_count records are written in total.
+                                    framesRead++; // gambiarra; para corrigo desalineamento 
+                                    do
+                                    {
+                                        byte[] record_dat;
+                                        result = dftFile.getNextRecord(out record_dat);
+                                        fileStream.Write(record_dat, 0, dftFile.record_len);
+                                        framesRead++;
+                                        fileCount++;
+                                        if (fileCount % 100 == 0)
+                                        {
+                                            // Overall percentage is the finished files plus the
+                                            // fraction of the current one. For example, the third of 4
+                                            // files at half its frames gives 50 + 12.5 = 62.5.
+                                            progressPercent = ((double)fileIndex / (double)fileInfoList.Count) * 100.0 + ((double)framesRead / (double)frame_count) * (1.0 / fileInfoList.Count) * 100.0;
+                                            onProgressChanged();
+                                        }
+                                    } while (!(framesRead > frame_count));
+                                }
                             }
                         }
-                        if ( fileStream != null )
-                            fileStream.Close();
+                        finally
+                        {
+                            if ( fileStream != null )
+                                fileStream.Close();
+                            dftFile.CloseFile();
+                        }
                     }
                 }
             }

@@ -190,12 +190,16 @@ namespace EasyFlux
                 fileHandle = new FileStream (filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 reader = new StreamReader (new FileStream (filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
             } catch (Exception e) {
+                if (fileHandle != null)
+                    fileHandle.Close ();
                 results = tob_open_file_results.dft_open_failed;
                 return results;
             }
 
 
             if (!ReadFileHeader (false)) {
+                reader.Close ();
+                fileHandle.Close ();
                 results = tob_open_file_results.dft_open_failed;
                 return results;
             }
@@ -588,9 +592,11 @@ namespace EasyFlux
                                     throw new NotImplementedException ("data type not handled: " + field.DataType);
                             }
                         }
-                        // Unboxing needs the second value to be exactly a uint, meaning a ULONG
-                        // field; any other type throws InvalidCastException.
-                        rec.RecNum = (uint)rec.Values [1];
+                        // The record number is the RECORD field, or the second field where there is
+                        // none. Unboxing needs it to be exactly a uint, meaning a ULONG field; any
+                        // other type throws InvalidCastException.
+                        int recordField = Fields.FindIndex (f => f.Name.Equals ("RECORD", StringComparison.InvariantCultureIgnoreCase));
+                        rec.RecNum = (uint)rec.Values [recordField < 0 ? 1 : recordField];
                         return readResult;
                 }
             }
