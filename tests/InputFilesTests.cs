@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace EasyFlux.Tests
@@ -11,6 +13,9 @@ namespace EasyFlux.Tests
         public void OpenFileTakesFiveTenAndTwentyHertzAndSetsTheProjectPeriod()
         {
             string folder = Tob1.NewFolder();
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            // A machine whose own short time is "10:00 AM".
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             foreach (int hz in new[] { 5, 10, 20 })
             {
                 ECController controller = Tob1.NewController();
@@ -20,8 +25,11 @@ namespace EasyFlux.Tests
                 Assert.Equal(hz, controller.inputFiles.interval);
                 Assert.Equal("2024-05-01", controller.projectFile.pr_start_date);
                 Assert.Equal("2024-05-02", controller.projectFile.pr_end_date);
+                Assert.Equal("10:00", controller.projectFile.pr_start_time);
+                Assert.Equal("23:01", controller.projectFile.pr_end_time);
                 Assert.Equal(2, controller.epINIFile.file_duration);
             }
+            Thread.CurrentThread.CurrentCulture = culture;
         }
 
         [Fact]

@@ -302,25 +302,25 @@ namespace EasyFlux
                 DateTimeFormatInfo dateInfo = cultureInfo.DateTimeFormat;
 
                 dateInfo.ShortDatePattern = "yyyy-MM-dd";
+                dateInfo.ShortTimePattern = "HH:mm";
                 projectFile.pr_start_date = inputFiles.firstTimeStamp.ToString("d", dateInfo);
-                // ToShortTimeString uses the current UI culture, unlike the dates, so the time
-                // format changes with the machine settings.
-                projectFile.pr_start_time = inputFiles.firstTimeStamp.ToShortTimeString();
+                // Times take the same fixed culture as the dates, whatever the machine settings.
+                projectFile.pr_start_time = inputFiles.firstTimeStamp.ToString("t", dateInfo);
                 projectFile.pr_end_date = inputFiles.lastTimeStamp.ToString("d", dateInfo);
-                projectFile.pr_end_time = inputFiles.lastTimeStamp.ToShortTimeString();
+                projectFile.pr_end_time = inputFiles.lastTimeStamp.ToString("t", dateInfo);
 
                 projectFile.pf_start_date = inputFiles.firstTimeStamp.ToString("d", dateInfo);
-                projectFile.pf_start_time = inputFiles.firstTimeStamp.ToShortTimeString();
+                projectFile.pf_start_time = inputFiles.firstTimeStamp.ToString("t", dateInfo);
                 projectFile.pf_end_date = inputFiles.lastTimeStamp.ToString("d", dateInfo);
-                projectFile.pf_end_time = inputFiles.lastTimeStamp.ToShortTimeString();
+                projectFile.pf_end_time = inputFiles.lastTimeStamp.ToString("t", dateInfo);
 
-                projectFile.to_start_time = inputFiles.firstTimeStamp.ToShortTimeString();
-                projectFile.to_end_time = inputFiles.lastTimeStamp.ToShortTimeString();
+                projectFile.to_start_time = inputFiles.firstTimeStamp.ToString("t", dateInfo);
+                projectFile.to_end_time = inputFiles.lastTimeStamp.ToString("t", dateInfo);
                 projectFile.to_start_date = inputFiles.firstTimeStamp.ToString("d", dateInfo);
                 projectFile.to_end_date = inputFiles.lastTimeStamp.ToString("d", dateInfo);
 
-                projectFile.sa_start_time = inputFiles.firstTimeStamp.ToShortTimeString();
-                projectFile.sa_end_time = inputFiles.lastTimeStamp.ToShortTimeString();
+                projectFile.sa_start_time = inputFiles.firstTimeStamp.ToString("t", dateInfo);
+                projectFile.sa_end_time = inputFiles.lastTimeStamp.ToString("t", dateInfo);
                 projectFile.sa_start_date = inputFiles.firstTimeStamp.ToString("d", dateInfo);
                 projectFile.sa_end_date = inputFiles.lastTimeStamp.ToString("d", dateInfo);
 
