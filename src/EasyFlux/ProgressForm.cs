@@ -101,7 +101,7 @@ namespace EasyFlux
         private void closeButton_Click(object sender, EventArgs e)
         {
             // Clicking Cancel keeps filePreparationFinished from being raised; the export itself
-            // keeps running, since DoWork never checks for cancellation.
+            // runs to its end, since ExportFiles cannot be stopped part way.
             if (!backgroundWorker.CancellationPending)
             {
                 backgroundWorker.CancelAsync();
