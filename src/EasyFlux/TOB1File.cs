@@ -189,7 +189,7 @@ namespace EasyFlux
             try {
                 fileHandle = new FileStream (filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 reader = new StreamReader (new FileStream (filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
-            } catch (Exception e) {
+            } catch (Exception) {
                 if (fileHandle != null)
                     fileHandle.Close ();
                 results = tob_open_file_results.dft_open_failed;
@@ -356,8 +356,8 @@ namespace EasyFlux
 
         private void writeEOLChars (ref StringBuilder sb)
         {
-            sb.Append ((char)13);
-            sb.Append ((char)10);
+            sb.Append ((char)CR);
+            sb.Append ((char)LF);
         }
 
         /// <summary>
@@ -421,8 +421,7 @@ namespace EasyFlux
         /// <returns></returns>
         public string recordToCSV (Record rec)
         {
-            string recToSave = rec.toCSV (2);
-            return recToSave;
+            return rec.toCSV (2);
         }
 
         /// <summary>
@@ -487,9 +486,9 @@ namespace EasyFlux
             buff = new byte [record_len];
             try {
                 this.fileHandle.Read (buff, 0, record_len);
-            } catch (EndOfStreamException e) {
+            } catch (EndOfStreamException) {
                 return tob_read_record_results.dft_read_end_of_file;
-            } catch (IOException e) {
+            } catch (IOException) {
                 return tob_read_record_results.dft_read_unknown_failure;
             }
             this.readPosition += record_len;
@@ -625,7 +624,7 @@ namespace EasyFlux
                 myFloat = double.NaN;
             } else {
                 myFloat = mant; //Convert to a double
-                // A zero mantissa is left unscaled, and line 622 keeps it positive, so a signed
+                // A zero mantissa is left unscaled, and the sign test below keeps it positive, so a signed
                 // zero comes out as +0.
                 for (ushort i = 0; (mant != 0) && (i < exp); i++) myFloat /= 10;
                 if (isNeg && (mant != 0)) myFloat *= (-1);
@@ -665,9 +664,9 @@ namespace EasyFlux
             } else if (value < 7999) {
                 val = 0;
                 mant = (ushort)System.Math.Truncate (value + 0.5);
-            } else mant = (ushort)7999;
+            } else mant = 7999;
             mant |= val;
-            if (isNeg) mant |= (ushort)0x8000;
+            if (isNeg) mant |= 0x8000;
             fp2.a = (byte)((mant & 0xFF00) >> 8);
             fp2.b = (byte)(mant & 0x00FF);
 
