@@ -34,8 +34,7 @@ namespace EasyFlux
         }
         public static float nsToSec(int nanoseconds)
         {
-            var f = (nanoseconds / (float)NANOSECOND_PER_SEC);
-            return f;
+            return nanoseconds / (float)NANOSECOND_PER_SEC;
         }
 
         /// <summary>
@@ -130,7 +129,7 @@ namespace EasyFlux
         public static int msToSeconds(int ms)
         {
             // Truncates toward zero: 1999 ms gives 1, -1500 ms gives -1.
-            return (int)((float)ms / 1000f);
+            return (int)(ms / 1000f);
         }
 
         public static double FeetToInches(double value)

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using EasyFlux;
 
 namespace EasyFlux
 {
@@ -43,8 +42,8 @@ namespace EasyFlux
         public FileInfo(string filename)
         {
             // Open file and read first time stamp
-            EasyFlux.TOB1File tobFile = new EasyFlux.TOB1File();
-            TOB1File.tob_open_file_results ret = tobFile.OpenFile(filename);
+            TOB1File tobFile = new TOB1File();
+            tobFile.OpenFile(filename);
 
             this.filename = filename;
             this.originalFilename = filename;

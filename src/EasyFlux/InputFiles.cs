@@ -179,7 +179,7 @@ namespace EasyFlux
                 detectFileType( aFileName );
 
                 TOB1File dftFile = new TOB1File();
-                TOB1File.tob_open_file_results openResult = dftFile.OpenFile(aFileName);
+                dftFile.OpenFile(aFileName);
                 // Columns are taken only from the first file added; later files must share its
                 // layout.
                 if (this.fileInfoList.Count == 0)

@@ -33,7 +33,6 @@ namespace EasyFlux
         {
             fileNames = new List<string>();
             fileName = filename;
-            IniFile iniFile = new IniFile(filename);
 
             if (File.Exists(filename))
                 loadFileNames();
