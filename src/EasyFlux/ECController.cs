@@ -49,7 +49,7 @@ namespace EasyFlux
         public string ENGINE_2_BIN;
         public string PAUSEP_BIN;
 
-        // Observer-notification messages FIRST-PASS
+        // Observer-notification messages
         private const int obs_iniChanged        =   1;  // Generate an INI file changed message
         private const int obs_projectChanged    =   2;  // Generate a project file changed message
         private const int obs_dataReceived      =   3;  // Generate a process data received message
@@ -237,7 +237,6 @@ namespace EasyFlux
         {
             using (ZipArchive archive = ZipFile.OpenRead(fileName))
             {
-                EPProjectFile epPF = new EPProjectFile();
                 ZipArchiveEntry pfEntry = archive.GetEntry("processing.easyflux");
                 string path = "";
                 if (pfEntry != null)
@@ -586,7 +585,6 @@ namespace EasyFlux
         }
         void versionExited(object sender, System.EventArgs e)
         {
-            Process p = (Process)sender;
             // Runs on the Exited thread-pool thread, not the UI thread, so listeners must marshal
             // themselves.
             if (!runAborted)
@@ -648,9 +646,9 @@ namespace EasyFlux
                 int count = Directory.GetFiles(projectFile.out_path, "*", SearchOption.TopDirectoryOnly).Length;
                 if(count>0)
                 {
-                    System.IO.DirectoryInfo downloadedMessageInfo = new DirectoryInfo(projectFile.out_path);
+                    DirectoryInfo outDirectory = new DirectoryInfo(projectFile.out_path);
 
-                    foreach (System.IO.FileInfo file in downloadedMessageInfo.GetFiles())
+                    foreach (System.IO.FileInfo file in outDirectory.GetFiles())
                     {
                         try
                         {
@@ -660,7 +658,7 @@ namespace EasyFlux
                         {
                         }
                     }
-                    foreach (DirectoryInfo dir in downloadedMessageInfo.GetDirectories())
+                    foreach (DirectoryInfo dir in outDirectory.GetDirectories())
                     {
                         try
                         {
@@ -725,12 +723,12 @@ namespace EasyFlux
             if (p.ExitCode == 0)
             {
                 if (obsNotify != null)
-                    obsNotify(this, new aEventArgs(obs_dataReceived, String.Format("process exited successfully")));
+                    obsNotify(this, new aEventArgs(obs_dataReceived, "process exited successfully"));
             }
             else
             {
                 if (obsNotify != null)
-                    obsNotify(this, new aEventArgs(obs_dataReceived, String.Format("process exited with a failure code")));
+                    obsNotify(this, new aEventArgs(obs_dataReceived, "process exited with a failure code"));
             }
             // Unless the run was aborted, engine 2 starts whatever engine 1's exit code was; failure
             // is only reported.
@@ -746,12 +744,12 @@ namespace EasyFlux
             if (p.ExitCode == 0)
             {
                 if (obsNotify != null)
-                    obsNotify(this, new aEventArgs(obs_dataReceived, String.Format("process exited successfully")));
+                    obsNotify(this, new aEventArgs(obs_dataReceived, "process exited successfully"));
             }
             else
             {
                 if (obsNotify != null)
-                    obsNotify(this, new aEventArgs(obs_dataReceived, String.Format("process exited with a failure code")));
+                    obsNotify(this, new aEventArgs(obs_dataReceived, "process exited with a failure code"));
             }
             // Cleanup renames and converts outputs, then raises processing-complete.
             Cleanup();
@@ -762,11 +760,11 @@ namespace EasyFlux
             string eddypro = "eddypro";
             string easyflux = "easyflux";
             //eddypro/out directory
-            string[] folders = Directory.GetFiles(path + "/");
+            string[] files = Directory.GetFiles(path + "/");
 
-            if (folders.Length != 0)
+            if (files.Length != 0)
             {
-                foreach (string file in folders)
+                foreach (string file in files)
                 {
                     // Paths are normalised to backslashes so the name comparison with newName
                     // works.
@@ -799,7 +797,7 @@ namespace EasyFlux
                 }
             }
 
-            folders = Directory.GetDirectories(path);
+            string[] folders = Directory.GetDirectories(path);
 
             if (folders.Length != 0)
             {
@@ -875,7 +873,7 @@ namespace EasyFlux
                     }
                 }
                 if (obsNotify != null)
-                    obsNotify(this, new aEventArgs(obs_processingComplete, String.Format("process exited with a failure code")));
+                    obsNotify(this, new aEventArgs(obs_processingComplete, "process exited with a failure code"));
             }
         }
 
@@ -889,55 +887,55 @@ namespace EasyFlux
                 using (StreamWriter outfile = new StreamWriter(newFile))
                 {
                     // First line of the TOA5 header, with the source CSV name as the table name.
-                    string temp = "\"TOA5\",\"1120\",\"EasyFlux\",\"1120\",\"" + "EasyFlux.1.0" + "\",\"EasyFlux\",\"1111\",\"" + fileShortName + "\"";
-                    outfile.WriteLine(temp);
+                    string toa5Line = "\"TOA5\",\"1120\",\"EasyFlux\",\"1120\",\"" + "EasyFlux.1.0" + "\",\"EasyFlux\",\"1111\",\"" + fileShortName + "\"";
+                    outfile.WriteLine(toa5Line);
 
-                    string teststr = afile.ReadLine();
-                    string secondver = teststr;
+                    string firstLine = afile.ReadLine();
+                    string namesLine = firstLine;
                     // Handle the eddypro 6 ghg_full_output file format
-                    string[] items = teststr.Split(',');
+                    string[] items = firstLine.Split(',');
                     // Files starting with a file_info row have the column names on the second line.
                     if (items[0] == "file_info")
                     {
-                        secondver = afile.ReadLine();
+                        namesLine = afile.ReadLine();
                     }
 
-                    string[] first = secondver.Split(',');
-                    string threeLines = "\"TIMESTAMP\",\"RECORD\"";
-                    string threeLines2 = "\"TS\",\"RN\"";
-                    string threeLines3 = "\"\",\"\"";
+                    string[] names = namesLine.Split(',');
+                    string fieldNames = "\"TIMESTAMP\",\"RECORD\"";
+                    string fieldUnits = "\"TS\",\"RN\"";
+                    string fieldProcessing = "\"\",\"\"";
 
                     // The first three CSV columns are replaced by TIMESTAMP and RECORD, so the copied
                     // names start at index 3.
-                    for (int i = 3; i < first.Count(); i++)
+                    for (int i = 3; i < names.Count(); i++)
                     {
-                        string colname = first[i];
-                        threeLines = threeLines + ",\"" + colname + "\"";
-                        threeLines2 = threeLines2 + ",\"\"";
-                        threeLines3 = threeLines3 + ",\"Smp\"";
+                        string colname = names[i];
+                        fieldNames = fieldNames + ",\"" + colname + "\"";
+                        fieldUnits = fieldUnits + ",\"\"";
+                        fieldProcessing = fieldProcessing + ",\"Smp\"";
                     }
 
-                    outfile.WriteLine(threeLines);
-                    outfile.WriteLine(threeLines2);
-                    outfile.WriteLine(threeLines3);
+                    outfile.WriteLine(fieldNames);
+                    outfile.WriteLine(fieldUnits);
+                    outfile.WriteLine(fieldProcessing);
 
                     // Skips the units row after the column names.
                     afile.ReadLine();
-                    int i2 = 0;
+                    int record = 0;
 
                     while (!afile.EndOfStream)
                     {
-                        string second = afile.ReadLine();
-                        string[] second2 = second.Split(',');
+                        string line = afile.ReadLine();
+                        string[] values = line.Split(',');
                         // Columns 1 and 2 (date and time) become one quoted timestamp, e.g. "2020-05-01
                         // 10:30",0, and the record numbers count from zero.
-                        string secondline = '\"' + second2[1] + ' ' + second2[2] + "\"," + i2;
-                        for (int i = 3; i < second2.Count(); i++)
+                        string outLine = '\"' + values[1] + ' ' + values[2] + "\"," + record;
+                        for (int i = 3; i < values.Count(); i++)
                         {
-                            secondline = secondline + "," + second2[i];
+                            outLine = outLine + "," + values[i];
                         }
-                        outfile.WriteLine(secondline);
-                        i2++;
+                        outfile.WriteLine(outLine);
+                        record++;
                     }
                     outfile.Flush();
                 }
