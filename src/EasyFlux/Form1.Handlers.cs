@@ -176,8 +176,8 @@ namespace EasyFlux
         private void outputConsolePageButton1_Click(object sender, EventArgs e)
         {
             currentPage = Pages.consolePage;
-            nextButton.Enabled = true; ;
-            backButton.Enabled = true; ;
+            nextButton.Enabled = true;
+            backButton.Enabled = true;
 
             wizardPages1.SelectedIndex = (int)currentPage - 1;
             updateQuickMenuColors();
@@ -188,7 +188,7 @@ namespace EasyFlux
         {
             currentPage = Pages.epoutPage;
              nextButton.Enabled = false;
-             backButton.Enabled = true; ;
+             backButton.Enabled = true;
 
             wizardPages1.SelectedIndex = (int)currentPage - 1;
 

@@ -334,8 +334,7 @@ namespace EasyFlux
                 if (xwindcomboBox.SelectedIndex > 0)
                 {
                     ColumnDescription col = ecController.columns[xwindcomboBox.SelectedIndex - 1];
-                    string oldVariable = "u";
-                    moveColumn(oldVariable, col);
+                    moveColumn("u", col);
                 }
             }
         }
@@ -438,7 +437,6 @@ namespace EasyFlux
             }
 
             ecController.projectFile.data_path = dataPath;
-            CultureInfo invariant = CultureInfo.InvariantCulture;
             string file_prototype = ecController.projectFile.file_prototype;
             // Minute tokens are upper-cased first, then "HHMM" is turned back into "HHmm". The two
             // steps must stay in this order. Example: "yyyy_mm_dd_HHMM" becomes "yyyy_MM_dd_HHMM"
@@ -456,7 +454,7 @@ namespace EasyFlux
                     if (ecController.inputFiles.fileNames.IndexOf(fileName) == -1)// don't reopen the files, we need to maintain the column selections
                     {
                         TOB1File tobFile = new TOB1File();
-                        var result = tobFile.OpenFile(fileName);
+                        tobFile.OpenFile(fileName);
                         ecController.OpenFile(fileName);
                         reflectDataFiles(tobFile);
                     }
@@ -609,7 +607,6 @@ namespace EasyFlux
                 for (int i = 0; i < ecController.columns.Count; i++)
                 {
                     ColumnDescription col = ecController.columns[i];
-                    int position = i + 1;
                     xwindcomboBox.Items.Add(col.columnName);
                     yaxiscomboBox.Items.Add(col.columnName);
                     zaxiscomboBox.Items.Add(col.columnName);
@@ -947,8 +944,7 @@ namespace EasyFlux
                     // Subtracting one skips the "NA" item: combobox index 1 is
                     // ecController.columns[0].
                     ColumnDescription col = ecController.columns[yaxiscomboBox.SelectedIndex - 1];
-                    string oldVariable = "v";
-                    moveColumn(oldVariable, col);
+                    moveColumn("v", col);
                 }
             }
         }
@@ -960,8 +956,7 @@ namespace EasyFlux
                 if (zaxiscomboBox.SelectedIndex > 0)
                 {
                     ColumnDescription col = ecController.columns[zaxiscomboBox.SelectedIndex - 1];
-                    string oldVariable = "w";
-                    moveColumn(oldVariable, col);
+                    moveColumn("w", col);
                 }
             }
         }
@@ -973,8 +968,7 @@ namespace EasyFlux
                 if (sonicTemperatureComboBox.SelectedIndex > 0)
                 {
                     ColumnDescription col = ecController.columns[sonicTemperatureComboBox.SelectedIndex - 1];
-                    string oldVariable = "ts";
-                    moveColumn(oldVariable, col);
+                    moveColumn("ts", col);
                     col.EneName = "Sonic Temperature";
                     col.variable = "ts";
                     col.unit_in = "celsius";
@@ -1014,8 +1008,7 @@ namespace EasyFlux
                 if (co2DensityComboBox.SelectedIndex > 0)
                 {
                     ColumnDescription col = ecController.columns[co2DensityComboBox.SelectedIndex - 1];
-                    string oldVariable = "co2";
-                    moveColumn(oldVariable, col);
+                    moveColumn("co2", col);
                     ecController.inputFiles.col_co2 = co2DensityComboBox.SelectedIndex;
                 }
             }
@@ -1028,8 +1021,7 @@ namespace EasyFlux
                 if (h2oDensityComboBox.SelectedIndex > 0)
                 {
                     ColumnDescription col = ecController.columns[h2oDensityComboBox.SelectedIndex - 1];
-                    string oldVariable = "h2o";
-                    moveColumn(oldVariable, col);
+                    moveColumn("h2o", col);
                     ecController.inputFiles.col_h2o = h2oDensityComboBox.SelectedIndex;
                 }
             }
@@ -1042,8 +1034,7 @@ namespace EasyFlux
                 if (IRGADiagnosticComboBox.SelectedIndex > 0)
                 {
                     ColumnDescription col = ecController.columns[IRGADiagnosticComboBox.SelectedIndex - 1];
-                    string oldVariable = "Diag_IRGA";
-                    moveColumn(oldVariable, col);
+                    moveColumn("Diag_IRGA", col);
                     col.variable = "Diag_IRGA";
                     col.unit_in = "dimensionless";
                     col.conversion = "gain_offset";
@@ -1060,8 +1051,7 @@ namespace EasyFlux
                 if (ambientTemperatureComboBox.SelectedIndex > 0)
                 {
                     ColumnDescription col = ecController.columns[ambientTemperatureComboBox.SelectedIndex - 1];
-                    string oldVariable = "air_t";
-                    moveColumn(oldVariable, col);
+                    moveColumn("air_t", col);
                     col.variable = "air_t";
                     col.unit_in = "celsius";
                     col.instrument = "generic_open_path_1";
@@ -1079,8 +1069,7 @@ namespace EasyFlux
                 if (ambientPressureComboBox.SelectedIndex > 0)
                 {
                     ColumnDescription col = ecController.columns[ambientPressureComboBox.SelectedIndex - 1];
-                    string oldVariable = "air_p";
-                    moveColumn(oldVariable, col);
+                    moveColumn("air_p", col);
                     col.EneName = "Pe";
                     col.variable = "air_p";
                     col.unit_in = "kpa";
@@ -1175,10 +1164,9 @@ namespace EasyFlux
                     foreach (string filePath in filesInDirectory)
                     {
                         string backSlashedPath = filePath.Replace('/', '\\');
-                        string newPath = filePath;
                         // Replace acts on the whole path, including folder names. Every occurrence
                         // of the old ID is changed, not only the one in the file name.
-                        newPath = backSlashedPath.Replace(project_id, ecController.projectFile.project_id);
+                        string newPath = backSlashedPath.Replace(project_id, ecController.projectFile.project_id);
 
                         try
                         {
@@ -1199,7 +1187,7 @@ namespace EasyFlux
                         if (ecController.inputFiles.fileNames.IndexOf(fileName) == -1)
                         {
                             TOB1File tobFile = new TOB1File();
-                            var result = tobFile.OpenFile(fileName);
+                            tobFile.OpenFile(fileName);
                             ecController.OpenFile(fileName);
                             reflectDataFiles(tobFile);
                         }
