@@ -49,7 +49,7 @@ namespace EasyFlux
             // Values longer than 254 characters are cut off, since the buffer holds 255 including
             // the terminator.
             StringBuilder temp = new StringBuilder(255);
-            int i = GetPrivateProfileString(Section, Key, defString, temp, 255, this.path);
+            GetPrivateProfileString(Section, Key, defString, temp, 255, this.path);
             return temp.ToString();
 
         }

@@ -658,7 +658,7 @@ namespace EasyFlux
                                             // Overall percentage is the finished files plus the
                                             // fraction of the current one. For example, the third of 4
                                             // files at half its frames gives 50 + 12.5 = 62.5.
-                                            progressPercent = ((double)fileIndex / (double)fileInfoList.Count) * 100.0 + ((double)framesRead / (double)frame_count) * (1.0 / fileInfoList.Count) * 100.0;
+                                            progressPercent = ((double)fileIndex / fileInfoList.Count) * 100.0 + ((double)framesRead / frame_count) * (1.0 / fileInfoList.Count) * 100.0;
                                             onProgressChanged();
                                         }
                                     } while (!(framesRead > frame_count));
@@ -706,8 +706,6 @@ namespace EasyFlux
                         byte[] header; UInt32 header_len = 0;
                         dftFile.getHeader(out header, out header_len);
 
-                        int frame_count = dftFile.frameCount;
-
                         dftFile.seekToData();
 
                         if (!sameName)
@@ -753,7 +751,7 @@ namespace EasyFlux
                                     catch(Exception)
                                     {
                                     }
-                                    progressPercent = ((double)(fileIndex+1) / (double)fileInfoList.Count)*100.0;
+                                    progressPercent = ((double)(fileIndex+1) / fileInfoList.Count)*100.0;
                                     onProgressChanged();
                                 }
                             }

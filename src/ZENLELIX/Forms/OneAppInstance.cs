@@ -64,7 +64,7 @@ namespace ZENLELIX.Forms
         int flags = 0;
         flags |= BSF_IGNORECURRENTTASK;
         flags |= BSF_POSTMESSAGE;
-        int ret = OneAppInstance.BroadcastSystemMessage(flags, ref recipients, OneAppInstance.OneInstanceMessageID, 0, 0);
+        OneAppInstance.BroadcastSystemMessage(flags, ref recipients, OneAppInstance.OneInstanceMessageID, 0, 0);
       }
       // False means the caller should exit.
       return mutexCreated;
