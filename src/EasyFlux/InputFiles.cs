@@ -579,7 +579,7 @@ namespace EasyFlux
 
             Record record;
 
-            long fileCount = 0;
+            long recordCount = 0;
             progressPercent = 0;
 
             if (fileInfoList.Count > 0)
@@ -607,13 +607,13 @@ namespace EasyFlux
                             dftFile.getHeader(out header, out header_len);
                             TOB1File.tob_read_record_results result;
                             int frame_count = dftFile.frameCount;
-                            fileCount = 0;
+                            recordCount = 0;
 
                             dftFile.seekToData();
 
                             if (!sameName)
                             {
-                                fileCount++;
+                                recordCount++;
                                 if (dftFile.ReadNextRecord(out record) == TOB1File.tob_read_record_results.dft_read_success)
                                 {
                                     DateTime timestamp = record.TimeStamp;
@@ -652,8 +652,8 @@ namespace EasyFlux
                                         result = dftFile.getNextRecord(out record_dat);
                                         fileStream.Write(record_dat, 0, dftFile.record_len);
                                         framesRead++;
-                                        fileCount++;
-                                        if (fileCount % 100 == 0)
+                                        recordCount++;
+                                        if (recordCount % 100 == 0)
                                         {
                                             // Overall percentage is the finished files plus the
                                             // fraction of the current one. For example, the third of 4
