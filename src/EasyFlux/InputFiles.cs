@@ -605,7 +605,6 @@ namespace EasyFlux
                         try
                         {
                             dftFile.getHeader(out header, out header_len);
-                            TOB1File.tob_read_record_results result;
                             int frame_count = dftFile.frameCount;
                             recordCount = 0;
 
@@ -649,7 +648,7 @@ namespace EasyFlux
                                     do
                                     {
                                         byte[] record_dat;
-                                        result = dftFile.getNextRecord(out record_dat);
+                                        dftFile.getNextRecord(out record_dat);
                                         fileStream.Write(record_dat, 0, dftFile.record_len);
                                         framesRead++;
                                         recordCount++;
