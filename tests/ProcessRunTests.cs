@@ -105,6 +105,8 @@ namespace EasyFlux.Tests
             Assert.True(firstEngineExited.WaitOne(60000), "the first engine did not exit");
             Assert.False(complete.WaitOne(5000), "the second engine ran after the abort");
             Assert.Empty(Directory.GetFiles(Path.Combine(project, "EasyFlux_output"), "*fcc_output*"));
+            Assert.True(File.Exists(project + "/ini/processing.easyflux"));
+            Assert.False(File.Exists(project + "/ini/processing.eddypro"));
         }
     }
 }

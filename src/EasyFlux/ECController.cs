@@ -589,6 +589,8 @@ namespace EasyFlux
             // themselves.
             if (!runAborted)
                 ExecuteEngine1(projectFile.data_path);
+            else
+                renameOutputFiles(projectFile.data_path, true);
         }
         public void ExecuteEngine1(string projectPath)
         {
@@ -731,9 +733,11 @@ namespace EasyFlux
                     obsNotify(this, new aEventArgs(obs_dataReceived, "process exited with a failure code"));
             }
             // Unless the run was aborted, engine 2 starts whatever engine 1's exit code was; failure
-            // is only reported.
+            // is only reported. An aborted run only gets the names a finished run gives.
             if (!runAborted)
                 ExecuteEngine2(projectFile.data_path);
+            else
+                renameOutputFiles(projectFile.data_path, true);
         }
 
         private void engine2Exited(object sender, System.EventArgs e)
